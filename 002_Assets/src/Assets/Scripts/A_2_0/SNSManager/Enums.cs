@@ -1,0 +1,15 @@
+public enum ViewSendingEnum
+{
+	eSendQuest,
+	eSending,
+	eSended
+}
+
+
+public enum ViewSendingTypeEnum
+{
+	eInvite,
+	eChallengeUp,
+	eChallenge,
+	eRankingUp
+}

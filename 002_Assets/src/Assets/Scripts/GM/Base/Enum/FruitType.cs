@@ -1,0 +1,5 @@
+using UnityEngine;
+public enum FruitType
+{
+	Cone, Palm, Apple,OakKeg
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public enum GameType
+{
+    Normal,
+    Apple,
+    Bowling,
+    Boss,
+    Challenge,
+    Collection,
+	eNone,
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+public enum ItemState
+{
+	Fly,
+	Ready,
+	UseFail,
+	UseSuccess,
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public enum ItemType
+{
+    ePoison,
+	eLife,
+	eBoom,
+	eShield,
+	eTimeStop,
+    MaxNum,
+    None,
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public enum LevelType
+{
+	ePowerShot,
+	eLife,
+	eRocketmoveTime,
+	eItemfrequency,
+	eMaxNum
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public enum StageState
+{
+	eStart,
+	ePlay,
+	eStop,
+	eFail,
+	eSuccess,
+	eNone,
+}

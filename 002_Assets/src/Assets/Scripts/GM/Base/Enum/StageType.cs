@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public enum StageType
+{
+	eDownAll,
+	eQuickQuick,
+	eDefence,
+	eBoss,
+}
