@@ -9,5 +9,6 @@ public partial class HSPRanking
         HSP_RANKINGPERIOD_WEEKLY = 1,
         HSP_RANKINGPERIOD_MONTHLY = 2,
         HSP_RANKINGPERIOD_TOTAL = 3,
+        WEEK = HSP_RANKINGPERIOD_WEEKLY,
     }
 }

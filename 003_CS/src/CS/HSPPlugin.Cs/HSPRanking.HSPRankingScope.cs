@@ -8,5 +8,6 @@ public partial class HSPRanking
         HSP_RANKINGSCOPE_ALL = 0,
         HSP_RANKINGSCOPE_FRIEND = 1,
         HSP_RANKINGSCOPE_GAMEMATE = 2,
+        FRIENDS = HSP_RANKINGSCOPE_FRIEND,
     }
 }

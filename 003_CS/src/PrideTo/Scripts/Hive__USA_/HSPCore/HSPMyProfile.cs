@@ -134,7 +134,7 @@ public class HSPMyProfile : HSPProfile
 	public String GetHangameID ()
 	{
 		HSPUnityPlugin.Log ("[HSPMyProfile] GetHangameID");
-		return HSPUnityPluginController.hsp_myProfile_getHangameID (mMyProfileNum);
+		return HSPUnityPluginController.hsp_myProfile_getDrametorID (mMyProfileNum);
 	}
 	
 	public bool UseAddressBook ()
