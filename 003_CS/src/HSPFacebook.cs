@@ -93,7 +93,7 @@ public class HSPFacebook
 		HSPUnityPluginController.hsp_facebook_feed(doAuthentication, message, imageURL, name, link, captionLink, descriptionLink, handlerNum);
 	}
 
-	public static void UploadImage(bool doAuthentication, String message, String imagePath, HSPFacebook.HSPFacebookUploadScreenShotCB callback)
+	public static void UploadImage(bool doAuthentication, String message, String imagePath, HSPFacebook.HSPFacebookUploadImageCB callback)
 	{
 		HSPUnityPlugin.Log("[HSPFacebook] UploadImage");
 
@@ -145,7 +145,7 @@ public class HSPFacebook
 		HSPUnityPluginController.hsp_facebook_uploadScreenShotByUI(doAuthentication, message, handlerNum);
 	}
 
-	public static void UploadScreenShotByUI(bool doAuthentication, String message, String imagePath, HSPFacebook.HSPFacebookUploadScreenShotByUICB callback)
+	public static void UploadScreenShotByUI(bool doAuthentication, String message, String imagePath, HSPFacebook.HSPFacebookUploadImageByUICB callback)
 	{
 		HSPUnityPlugin.Log("[HSPFacebook] UploadScreenShotByUI");
 

@@ -130,7 +130,7 @@ public class HSPGameMate
         if (null != callback) {
             HSPUnityPluginController.sHandlerMap.Add(handlerNum, callback);
 		}
-		HSPUnityPluginController.hsp_gameMate_querySentProposals(handlerNum);
+		HSPUnityPluginController.hsp_gameMate_queryReceivedProposals(handlerNum);
 	}
 	
 	public static void QueryGameMateCount(HSPGameMate.HSPQueryGameMateCountCB callback)

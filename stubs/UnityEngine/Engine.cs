@@ -17,6 +17,9 @@ namespace UnityEngine
         static readonly List<KeyValuePair<Object, float>> pendingDestroy = new List<KeyValuePair<Object, float>>();
         static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
         static readonly List<Action> endOfFrame = new List<Action>();
+        static readonly List<Action> nextFrame = new List<Action>();
+        // Runs when the engine is reset (the stand-ins of the device drop their state).
+        public static event Action Resetting;
 
         // Scene builders by scene name, in build order (the index is Application.loadedLevel).
         public static readonly List<KeyValuePair<string, Action>> Scenes = new List<KeyValuePair<string, Action>>();
@@ -26,7 +29,8 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (GameObject go in Objects.ToArray()) go.DestroyNow();
-            Objects.Clear(); Behaviours.Clear(); pendingDestroy.Clear(); endOfFrame.Clear(); Scenes.Clear();
+            Objects.Clear(); Behaviours.Clear(); pendingDestroy.Clear(); endOfFrame.Clear(); nextFrame.Clear(); Scenes.Clear();
+            if (Resetting != null) Resetting();
             Time.Reset();
             Application.loadedLevelName = ""; Application.loadedLevel = 0;
             QuitRequested = false;
@@ -39,6 +43,7 @@ namespace UnityEngine
         public static void Frame()
         {
             Time.Advance();
+            foreach (Action a in nextFrame.ToArray()) { nextFrame.Remove(a); a(); }
             foreach (MonoBehaviour mb in Live())
                 if (!mb.started) { mb.started = true; StartBehaviour(mb); }
             while (Time.fixedTime + Time.fixedDeltaTime <= Time.time + 1e-5f)
@@ -89,6 +94,17 @@ namespace UnityEngine
         }
 
         internal static void AtEndOfFrame(Action a) { endOfFrame.Add(a); }
+
+        // A message from the native side reaches its GameObject at the start of the next frame, as in Unity.
+        public static void SendMessageNextFrame(string objectName, string methodName, string text)
+        {
+            nextFrame.Add(() =>
+            {
+                GameObject go = GameObject.Find(objectName);
+                if (go) go.SendMessage(methodName, text);
+                else Debug.LogError("UnitySendMessage: no GameObject " + objectName);
+            });
+        }
 
         internal static void ScheduleDestroy(Object obj, float delay)
         {

@@ -298,9 +298,9 @@ public class HSPUnityPluginController : MonoBehaviour
     public static bool hsp_detailedProfile_isGenderExposed(int detailedProfileNum)
     {   return _activityClass.CallStatic<bool>("hsp_detailedProfile_isGenderExposed", detailedProfileNum);    }
     public static int hsp_detailedProfile_getPunishmentCount(int detailedProfileNum, int type)
-    {   return _activityClass.CallStatic<int>("hsp_detailedProfile_getPunishmentCount", detailedProfileNum);    }
+    {   return _activityClass.CallStatic<int>("hsp_detailedProfile_getPunishmentCount", detailedProfileNum, type);    }
     public static string hsp_detailedProfile_getPunishmentEndDate(int detailedProfileNum, int type)
-    {   return _activityClass.CallStatic<string>("hsp_detailedProfile_getPunishmentEndDate", detailedProfileNum);    }
+    {   return _activityClass.CallStatic<string>("hsp_detailedProfile_getPunishmentEndDate", detailedProfileNum, type);    }
     public static bool hsp_detailedProfile_isIdpIDExposed(int detailedProfileNum, int code)
     {   return _activityClass.CallStatic<bool>("hsp_detailedProfile_isIdpIDExposed", detailedProfileNum, code);   }
     public static string hsp_detailedProfile_getIdpID(int detailedProfileNum, int code)
@@ -502,7 +502,7 @@ public class HSPUnityPluginController : MonoBehaviour
     public static void hsp_myProfile_reportGameUserData(int myProfileNum, string gameUserData, int handlerNum)
     {   _activityClass.CallStatic("hsp_myProfile_reportGameUserData", myProfileNum, gameUserData, handlerNum);   }
     public static void hsp_myProfile_confirmToExposeOnline(int myProfileNum, bool confirm, int handlerNum)
-    {   _activityClass.CallStatic("hsp_myProfile_confirmToExposeOnline", confirm, handlerNum);   }
+    {   _activityClass.CallStatic("hsp_myProfile_confirmToExposeOnline", myProfileNum, confirm, handlerNum);   }
     public static void hsp_myProfile_confirmToExposeAge(int myProfileNum, bool confirm, int handlerNum)
     {   _activityClass.CallStatic("hsp_myProfile_confirmToExposeAge", myProfileNum, confirm, handlerNum);   }
     public static void hsp_myProfile_confirmToExposeGender(int myProfileNum, bool confirm, int handlerNum)
@@ -1521,7 +1521,7 @@ public class HSPUnityPluginController : MonoBehaviour
                     
                 long mapMemberNo = 0;
                 HSPUnityPlugin.GetLongValue(ref res, ref mapMemberNo);
-                HSPLineProfile lineProfile = new HSPLineProfile(mid, displayName, thumbnailUrl, statusMessage, mapMemberNo);
+                HSPLineProfile lineProfile = new HSPLineProfile(displayName, mid, thumbnailUrl, statusMessage, mapMemberNo);
                 lineProfileList.Add(lineProfile);
             }
             
@@ -1584,34 +1584,34 @@ public class HSPUnityPluginController : MonoBehaviour
     public void hsp_message_addPacketReceiveListener_onPacketReceive(string res) {
         Debug.Log("hsp_message_addPacketReceiveListener_onPacketReceive : " + res);
         
-        int senderMemberNo = 0;
-        HSPUnityPlugin.GetIntValue(ref res, ref senderMemberNo);
+        int gameNo = 0;
+        HSPUnityPlugin.GetIntValue(ref res, ref gameNo);
         int type = 0;
         HSPUnityPlugin.GetIntValue(ref res, ref type);
-        long timestamp = 0;
-        HSPUnityPlugin.GetLongValue(ref res, ref timestamp);
+        long senderMemberNo = 0;
+        HSPUnityPlugin.GetLongValue(ref res, ref senderMemberNo);
         
         string base64String = string.Empty;
         HSPUnityPlugin.GetStringValue(ref res, ref base64String);
         byte[] data = Convert.FromBase64String(base64String);
         
         foreach (HSPReceivePacketListener listener in sReceivePacketListenerSet){
-            listener.OnPacketReceive(senderMemberNo, type, timestamp, data);
+            listener.OnPacketReceive(gameNo, type, senderMemberNo, data);
         }
     }
 
     public void hsp_message_addPushNotificationReceiveListener_onPushNotificationReceive(string res) {
         Debug.Log("hsp_message_addPushNotificationReceiveListener_onPushNotificationReceive : " + res);
         
-        int senderMemberNo = 0;
-        HSPUnityPlugin.GetIntValue(ref res, ref senderMemberNo);
-        int type = 0;
-        HSPUnityPlugin.GetIntValue(ref res, ref type);
-        string messageBox = string.Empty;
-        HSPUnityPlugin.GetStringValue(ref res, ref messageBox);
+        int id = 0;
+        HSPUnityPlugin.GetIntValue(ref res, ref id);
+        int badge = 0;
+        HSPUnityPlugin.GetIntValue(ref res, ref badge);
+        string content = string.Empty;
+        HSPUnityPlugin.GetStringValue(ref res, ref content);
         
         foreach (HSPReceivePushNotificationListener listener in sReceivePushNotificationListenerSet){
-            listener.OnPushNotificationReceive(senderMemberNo, type, messageBox);
+            listener.OnPushNotificationReceive(id, badge, content);
         }
 
     }
@@ -1776,12 +1776,12 @@ public class HSPUnityPluginController : MonoBehaviour
         HSPUnityPlugin.GetIntValue(ref res, ref handlerNum);
         object obj = sHandlerMap[handlerNum];
 
-        if (obj != null && obj is HSPReportTodayWordsCB) {
+        if (obj != null && obj is HSPDeleteProfileImageCB) {
             int resultNum = 0;
             HSPUnityPlugin.GetIntValue(ref res, ref resultNum);
             HSPResult result = new HSPResult (resultNum);
 
-            ((HSPReportTodayWordsCB)obj).OnReport(result);
+            ((HSPDeleteProfileImageCB)obj).OnDelete(result);
         }
     }
 

@@ -137,7 +137,7 @@ public class HSPTwitter
 		HSPUnityPluginController.hsp_twitter_feedScreenShot (doAuthentication, message, key);
 	}
 		
-	public static void FeedImage(bool doAuthentication, string message, string imagePath, HSPTwitterFeedScreenShotCB callback)
+	public static void FeedImage(bool doAuthentication, string message, string imagePath, HSPTwitterFeedImageCB callback)
 	{		
 		HSPUnityPlugin.Log (LOG_TAG + "FeedImage");
 		int key = HSPUnityPluginController.getHandlerNum ();
@@ -171,7 +171,7 @@ public class HSPTwitter
 		HSPUnityPluginController.hsp_twitter_feedScreenShotByUI (doAuthentication, message, key);
 	}
 	
-	public static void FeedImageByUI(bool doAuthentication, string message, string imagePath, HSPTwitterFeedScreenShotByUICB callback)
+	public static void FeedImageByUI(bool doAuthentication, string message, string imagePath, HSPTwitterFeedImageByUICB callback)
 	{		
 		HSPUnityPlugin.Log (LOG_TAG + "FeedImageByUI");
 		int key = HSPUnityPluginController.getHandlerNum ();
