@@ -15,6 +15,7 @@ public class V3ScreenEffect : MonoBehaviour
     void Awake()
     {
         instanse = this;
+        Define.screenEffect = this;
     }
     // Use this for initialization
     void Start()

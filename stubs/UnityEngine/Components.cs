@@ -33,6 +33,7 @@ namespace UnityEngine
         public void SetPixel(int x, int y, Color c) { pixels[y * width + x] = c; }
         public Color GetPixel(int x, int y) { return pixels[y * width + x]; }
         public void Apply() { }
+        public byte[] EncodeToPNG() { return new byte[0]; }
     }
 
     public class RenderTexture : Texture
@@ -58,6 +59,9 @@ namespace UnityEngine
         public Color GetColor(string property) { return property == "_Color" ? color : properties.TryGetValue(property, out object v) ? (Color)v : Color.white; }
         public void SetFloat(string property, float v) { properties[property] = v; }
         public void SetTexture(string property, Texture t) { if (property == "_MainTex") mainTexture = t; properties[property] = t; }
+        public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
+        public Vector2 GetTextureOffset(string property) { return properties.TryGetValue(property + "_Offset", out object v) ? (Vector2)v : Vector2.zero; }
+        public void SetTextureOffset(string property, Vector2 offset) { properties[property + "_Offset"] = offset; }
     }
 
     public class Renderer : Component
@@ -71,11 +75,43 @@ namespace UnityEngine
         public bool isVisible { get { return enabled && gameObject.activeSelf; } }
     }
     public class MeshRenderer : Renderer { }
+    public class TrailRenderer : Renderer { public float time; }
 
     public enum CameraClearFlags { Skybox = 1, Color = 2, Depth = 3, Nothing = 4 }
 
     public class Camera : Behaviour
     {
+        public static Camera main { get { GameObject go = GameObject.FindWithTag("MainCamera"); return go ? go.GetComponent<Camera>() : null; } }
+        public static Camera mainCamera { get { return main; } }
+        public float far { get { return farClipPlane; } set { farClipPlane = value; } }
+        public float near { get { return nearClipPlane; } set { nearClipPlane = value; } }
+        public float fov { get { return fieldOfView; } set { fieldOfView = value; } }
+        public float aspect { get { return (float)Screen.width / Screen.height; } }
+
+        // Projection of a world point: viewport x and y in 0..1, z the distance in front of the camera.
+        public Vector3 WorldToViewportPoint(Vector3 world)
+        {
+            Vector3 p = Quaternion.Inverse(transform.rotation) * (world - transform.position);
+            float halfHeight = orthographic ? orthographicSize : Mathf.Max(p.z, 1e-5f) * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+            return new Vector3(0.5f + p.x / (halfHeight * aspect) * 0.5f, 0.5f + p.y / halfHeight * 0.5f, p.z);
+        }
+        public Vector3 ViewportToWorldPoint(Vector3 v)
+        {
+            float halfHeight = orthographic ? orthographicSize : v.z * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+            Vector3 p = new Vector3((v.x - 0.5f) * 2 * halfHeight * aspect, (v.y - 0.5f) * 2 * halfHeight, v.z);
+            return transform.position + transform.rotation * p;
+        }
+        public Vector3 WorldToScreenPoint(Vector3 world)
+        {
+            Vector3 v = WorldToViewportPoint(world);
+            return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z);
+        }
+        public Vector3 ScreenToWorldPoint(Vector3 s) { return ViewportToWorldPoint(new Vector3(s.x / Screen.width, s.y / Screen.height, s.z)); }
+        public Ray ScreenPointToRay(Vector3 s)
+        {
+            Vector3 far = ScreenToWorldPoint(new Vector3(s.x, s.y, 1));
+            return orthographic ? new Ray(far - transform.forward, transform.forward) : new Ray(transform.position, far - transform.position);
+        }
         public Color backgroundColor;
         public RenderTexture targetTexture;
         public int cullingMask = -1;
@@ -92,52 +128,5 @@ namespace UnityEngine
     {
         public string text;
         public int fontSize;
-    }
-}
-
-namespace UnityEngine
-{
-    public class Collider : Component
-    {
-        public bool enabled = true;
-        public bool isTrigger;
-    }
-    public class BoxCollider : Collider
-    {
-        public Vector3 center = Vector3.zero, size = Vector3.one;
-    }
-    public class SphereCollider : Collider
-    {
-        public Vector3 center = Vector3.zero;
-        public float radius = 0.5f;
-    }
-
-    public class Rigidbody : Component
-    {
-        public Vector3 velocity, angularVelocity;
-        public bool isKinematic, useGravity = true;
-        public float mass = 1f, drag, angularDrag = 0.05f;
-    }
-
-    public class AudioClip : Object
-    {
-        public float length;
-    }
-
-    public class AudioSource : Behaviour
-    {
-        public AudioClip clip;
-        public float volume = 1f, pitch = 1f;
-        public bool loop, playOnAwake = true, mute;
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = clip != null; }
-        public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
-        public void PlayOneShot(AudioClip clip) { }
-        public void PlayOneShot(AudioClip clip, float volumeScale) { }
-    }
-
-    public class Animation : Behaviour
-    {
     }
 }

@@ -14,6 +14,7 @@ namespace UnityEngine
         public const float FrameTime = 1f / 60f;
         internal static readonly List<GameObject> Objects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> Behaviours = new List<MonoBehaviour>();
+        internal static readonly List<Animation> Animations = new List<Animation>();
         static readonly List<KeyValuePair<Object, float>> pendingDestroy = new List<KeyValuePair<Object, float>>();
         static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
         static readonly List<Action> endOfFrame = new List<Action>();
@@ -35,6 +36,9 @@ namespace UnityEngine
             Application.loadedLevelName = ""; Application.loadedLevel = 0;
             QuitRequested = false;
             PlayerPrefs.Reload();
+            Physics.Reset();
+            Input.Reset();
+            Animations.Clear();
         }
 
         public static void RunSeconds(float seconds) { RunFrames(Mathf.CeilToInt(seconds / FrameTime - 1e-3f)); }
@@ -50,6 +54,7 @@ namespace UnityEngine
             {
                 Time.fixedTime += Time.fixedDeltaTime;
                 foreach (MonoBehaviour mb in Live()) if (mb.started) Invoke(mb, "FixedUpdate", null);
+                Physics.Step();
             }
             foreach (MonoBehaviour mb in Live()) if (mb.started) Invoke(mb, "Update", null);
             foreach (MonoBehaviour mb in Behaviours.ToArray())
@@ -60,6 +65,7 @@ namespace UnityEngine
                     if (!c.done && c.Ready) Step(c);
                 mb.coroutines.RemoveAll(c => c.done);
             }
+            foreach (Animation a in Animations.ToArray()) if (a) a.Tick(Time.deltaTime); else Animations.Remove(a);
             foreach (MonoBehaviour mb in Live()) if (mb.started) Invoke(mb, "LateUpdate", null);
             foreach (Action a in endOfFrame.ToArray()) { endOfFrame.Remove(a); a(); }
             foreach (KeyValuePair<Object, float> d in pendingDestroy.ToArray())
@@ -306,6 +312,7 @@ namespace UnityEngine
         public static void LogError(object message) { Log("Error: " + message); }
         public static void LogError(object message, Object context) { LogError(message); }
         public static void LogException(Exception e) { Engine.LogException(e); }
+        public static void DrawLine(Vector3 a, Vector3 b) { }
         public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
         public static void DrawRay(Vector3 a, Vector3 d, Color c) { }
         public static void Break() { }

@@ -37,6 +37,7 @@ namespace UnityEngine
         public static void Destroy(Object obj, float t) { if (obj) Engine.ScheduleDestroy(obj, t); }
         public static void DestroyImmediate(Object obj) { if (obj) obj.DestroyNow(); }
         public static void DestroyObject(Object obj) { Destroy(obj); }
+        public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
         internal virtual void DestroyNow() { destroyed = true; }
 
         public static void DontDestroyOnLoad(Object obj)
@@ -205,6 +206,7 @@ namespace UnityEngine
         public AudioSource audio { get { return GetComponent<AudioSource>(); } }
         public Animation animation { get { return GetComponent<Animation>(); } }
         public GUIText guiText { get { return GetComponent<GUIText>(); } }
+        public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
 
         public static GameObject Find(string name)
         {
@@ -277,6 +279,7 @@ namespace UnityEngine
         public AudioSource audio { get { return owner.audio; } }
         public Animation animation { get { return owner.animation; } }
         public GUIText guiText { get { return owner.guiText; } }
+        public GUITexture guiTexture { get { return owner.guiTexture; } }
 
         internal override void DestroyNow()
         {
@@ -317,6 +320,7 @@ namespace UnityEngine
 
         internal List<Transform> Children() { return children.ToList(); }
         public int childCount { get { return children.Count; } }
+        public int GetChildCount() { return children.Count; }
         public Transform GetChild(int i) { return children[i]; }
         public IEnumerator GetEnumerator() { return Children().GetEnumerator(); }
         public Transform root { get { Transform t = this; while (t.parentTransform != null) t = t.parentTransform; return t; } }

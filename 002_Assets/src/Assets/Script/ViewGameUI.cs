@@ -4,7 +4,7 @@ using System.Collections;
 // ゲーム中のUIを管理
 public class ViewGameUI : MonoBehaviour {
 	// 描画用スプライトマネージャ
-	public SpriteManager sm;
+	public SpriteManager2 sm;
 
 	// UI_Button
 	public UIButton buttonStop;

@@ -284,17 +284,17 @@ public class ViewSending : MonoBehaviour, HSPLine.HSPSendAppLinkMessageCB
 				
 				if(Define.systemLanguage == SystemLanguage.Japanese)
 				{
-					textMessage.Text = "ベストスコアは [#F5BF04]" + ViewGameUI.toString_Distance(ViewRanking.instanse.sMyScore.score / (float)10) + "[#FFFFFF]です.\n友だちにこの記録をLINEで自慢しちゃいますか？";
-					challenge_altText = "ベストスコアは" + ViewGameUI.toString_Distance(ViewRanking.instanse.sMyScore.score / (float)10) + "です.";
+					textMessage.Text = "ベストスコアは [#F5BF04]" + ViewGameUI.toString_Distance((float)ViewRanking.instanse.sMyScore.score / 10f) + "[#FFFFFF]です.\n友だちにこの記録をLINEで自慢しちゃいますか？";
+					challenge_altText = "ベストスコアは" + ViewGameUI.toString_Distance((float)ViewRanking.instanse.sMyScore.score / 10f) + "です.";
 				}
 				else
 				{
 					if(getCherry == true)
-						textMessage.Text = "My Best is [#F5BF04]" + ViewGameUI.toString_Distance(ViewRanking.instanse.sMyScore.score / (float)10) + ".[#FFFFFF] Teach me a lesson.\nSend and get 100 cherries";
+						textMessage.Text = "My Best is [#F5BF04]" + ViewGameUI.toString_Distance((float)ViewRanking.instanse.sMyScore.score / 10f) + ".[#FFFFFF] Teach me a lesson.\nSend and get 100 cherries";
 					else
-						textMessage.Text = "My Best is [#F5BF04]" + ViewGameUI.toString_Distance(ViewRanking.instanse.sMyScore.score / (float)10) + ".[#FFFFFF] Teach me a lesson.";
+						textMessage.Text = "My Best is [#F5BF04]" + ViewGameUI.toString_Distance((float)ViewRanking.instanse.sMyScore.score / 10f) + ".[#FFFFFF] Teach me a lesson.";
 					
-					challenge_altText = "My Best is " + ViewGameUI.toString_Distance(ViewRanking.instanse.sMyScore.score / (float)10) + ". Teach me a lesson.";
+					challenge_altText = "My Best is " + ViewGameUI.toString_Distance((float)ViewRanking.instanse.sMyScore.score / 10f) + ". Teach me a lesson.";
 				}
 				
 				if(getCherry == true)
@@ -312,17 +312,17 @@ public class ViewSending : MonoBehaviour, HSPLine.HSPSendAppLinkMessageCB
 				
 				if(Define.systemLanguage == SystemLanguage.Japanese)
 				{
-					textMessage.Text = "ベストスコアは[#F5BF04]" + ViewGameUI.toString_Distance(ViewRanking.instanse.sMyScore.score / (float)10) + "[#FFFFFF]です.\n友だちにこの記録をLINEで自慢しちゃいますか？";
-					challenge_altText = "ベストスコアは" + ViewGameUI.toString_Distance(ViewRanking.instanse.sMyScore.score / (float)10) + "です.";
+					textMessage.Text = "ベストスコアは[#F5BF04]" + ViewGameUI.toString_Distance((float)ViewRanking.instanse.sMyScore.score / 10f) + "[#FFFFFF]です.\n友だちにこの記録をLINEで自慢しちゃいますか？";
+					challenge_altText = "ベストスコアは" + ViewGameUI.toString_Distance((float)ViewRanking.instanse.sMyScore.score / 10f) + "です.";
 				}
 				else
 				{
 					if(getCherry == true)
-						textMessage.Text = "My Best is [#F5BF04]" + ViewGameUI.toString_Distance(ViewRanking.instanse.sMyScore.score / (float)10) + ".[#FFFFFF] Bring it on.\nSend and get 100 cherries";
+						textMessage.Text = "My Best is [#F5BF04]" + ViewGameUI.toString_Distance((float)ViewRanking.instanse.sMyScore.score / 10f) + ".[#FFFFFF] Bring it on.\nSend and get 100 cherries";
 					else
-						textMessage.Text = "My Best is [#F5BF04]" + ViewGameUI.toString_Distance(ViewRanking.instanse.sMyScore.score / (float)10) + ".[#FFFFFF] Bring it on.";
+						textMessage.Text = "My Best is [#F5BF04]" + ViewGameUI.toString_Distance((float)ViewRanking.instanse.sMyScore.score / 10f) + ".[#FFFFFF] Bring it on.";
 					
-					challenge_altText = "My Best is " + ViewGameUI.toString_Distance(ViewRanking.instanse.sMyScore.score / (float)10) + ". Bring it on.";
+					challenge_altText = "My Best is " + ViewGameUI.toString_Distance((float)ViewRanking.instanse.sMyScore.score / 10f) + ". Bring it on.";
 				}
 
 				if(getCherry == true)
@@ -380,11 +380,11 @@ public class ViewSending : MonoBehaviour, HSPLine.HSPSendAppLinkMessageCB
 				|| messageType == ViewSendingTypeEnum.eChallenge)
 			{
 				sendtext = challenge_messageText0 + V3Manager.sMyProfile.name 
-					+ challenge_messageText1 + ViewGameUI.toString_Distance(ViewRanking.instanse.sMyScore.score / (float)10) + challenge_messageText2;
+					+ challenge_messageText1 + ViewGameUI.toString_Distance((float)ViewRanking.instanse.sMyScore.score / 10f) + challenge_messageText2;
 				sendSubText = challenge_subText;
 				sendLinkText = challenge_linkText;
 				altText = challenge_altText0 + V3Manager.sMyProfile.name 
-					+ challenge_altText1 + ViewGameUI.toString_Distance(ViewRanking.instanse.sMyScore.score / (float)10) + challenge_altText2;
+					+ challenge_altText1 + ViewGameUI.toString_Distance((float)ViewRanking.instanse.sMyScore.score / 10f) + challenge_altText2;
 				
 				if(Define.systemLanguage == SystemLanguage.Japanese)
 				{

@@ -1,14 +1,5 @@
 using UnityEngine;
 
-public enum PopupButtonType{
-	eYes,
-	eNo,
-	eOk,
-	eClose
-}
-
-public delegate void ViewPopupDelegate( PopupButtonType type );
-
 public class ViewPopup : MonoBehaviour {
 	public static ViewPopup	instanse;
 	
@@ -62,7 +53,7 @@ public class ViewPopup : MonoBehaviour {
 		buttonOK.gameObject.SetActiveRecursively(false);
 		textMessage.transform.localPosition =new Vector3( 0,0,-3 );
 	}
-	public void ShowOk( string in_message ,ViewPopupDelegate in_delegate ){
+	public void ShowOk( string in_message ,ViewPopupDelegate in_delegate = null ){
 		textMessage.SetCharacterSize(56.0f);
 		Show( in_message , in_delegate );
 		buttonYes.gameObject.SetActiveRecursively(false);

@@ -5,6 +5,6 @@ public class GlassBroken {
 
 	public float m_Timer = 0;
 
-	public Sprite m_Sprite = new Sprite();
+	public Sprite2 m_Sprite = new Sprite2();
 	public float m_Rot = 0;
 }

@@ -2,7 +2,8 @@ public enum ViewSendingEnum
 {
 	eSendQuest,
 	eSending,
-	eSended
+	eSended,
+	eRequest = eSendQuest
 }
 
 

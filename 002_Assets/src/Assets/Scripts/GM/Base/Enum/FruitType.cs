@@ -1,5 +1,5 @@
 using UnityEngine;
 public enum FruitType
 {
-	Cone, Palm, Apple,OakKeg
+	Cone, Palm, Apple,OakKeg, Coconut
 }

@@ -9,4 +9,5 @@ public enum GameType
     Challenge,
     Collection,
 	eNone,
+	Story = Normal,
 }

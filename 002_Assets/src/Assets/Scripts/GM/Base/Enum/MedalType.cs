@@ -31,4 +31,5 @@ public enum MedalType
 	eTiger		= 27,
 	eShield		= 28,
 	eMaxNum		= 29,
+	MAX			= eMaxNum,
 }

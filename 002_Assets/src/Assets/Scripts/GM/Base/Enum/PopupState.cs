@@ -8,18 +8,22 @@ public enum V3ViewState
     eOption,
     eMessageBox,
     eRecommend,
-    eRanking
+    eRanking,
+    eUI
 }
 public enum PopupButtonType
 {
 	eYes,
 	eNo,
 	eOk,
-	eClose
+	eClose,
+	eDecide = eYes,
+	eSendQuest = eYes
 }
 public enum ThrowType
 {
 	eTutorial,
+	eNormal_0 = eTutorial,
 	eNormal,
 	eNormal_1,
 	eBall,

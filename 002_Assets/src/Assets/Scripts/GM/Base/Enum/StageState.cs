@@ -8,4 +8,6 @@ public enum StageState
 	eFail,
 	eSuccess,
 	eNone,
+	eALayerClear,
+	readyToStart = eStart,
 }

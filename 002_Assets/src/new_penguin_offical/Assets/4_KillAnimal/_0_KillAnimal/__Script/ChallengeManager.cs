@@ -623,7 +623,7 @@ public class ChallengeManager : MonoBehaviour
 
 		if (!byUFO)
 		{
-			ScreenParticleEffectCherry.instance.StageClear((int)(UnityEngine.Random.Range(10.0f, 15.0f) * Define.boostPower / 100.0f));
+			Define.screenParticleEffect.StageClear((int)(UnityEngine.Random.Range(10.0f, 15.0f) * Define.boostPower / 100.0f));
 			ScrollBoostInfoSet(Define.boostPower);
 			if (Define.audioEnable)
 			{
