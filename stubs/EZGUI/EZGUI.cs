@@ -71,16 +71,18 @@ public class UIManager : MonoBehaviour
         return true;
     }
 
-    // "The screen": the active texts with what they say, and the active controls.
+    // "The screen": the active texts with what they say, and the active controls; panels the game parks far
+    // from the GUI camera (1000 units or more away) are off the screen.
     public static List<string> Screen()
     {
         List<string> lines = new List<string>();
         foreach (SpriteText t in FindObjectsOfType<SpriteText>())
-            if (!string.IsNullOrEmpty(t.Text)) lines.Add("text " + t.name + ": " + SpriteText.Plain(t.Text));
+            if (!string.IsNullOrEmpty(t.Text) && OnScreen(t)) lines.Add("text " + t.name + ": " + SpriteText.Plain(t.Text));
         foreach (AutoSpriteControlBase c in FindObjectsOfType<AutoSpriteControlBase>())
-            if (c.enabled) lines.Add("control " + c.name);
+            if (c.enabled && OnScreen(c)) lines.Add("control " + c.name);
         return lines;
     }
+    static bool OnScreen(Component c) { return c.transform.position.magnitude < 1000f; }
 }
 
 // ---- sprites ------------------------------------------------------------------------------------------------------

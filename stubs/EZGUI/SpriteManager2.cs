@@ -25,19 +25,14 @@ public class Sprite2
 
 public class SpriteManager2 : MonoBehaviour
 {
-    public Material material;
+    public Material material = new Material((Shader)null) { renderQueue = 3000 };
     readonly List<Sprite2> sprites = new List<Sprite2>();
 
     // The render queue of the manager's material.
     public int renderQueue_evvetia
     {
-        get { return Material().renderQueue; }
-        set { Material().renderQueue = value; }
-    }
-    Material Material()
-    {
-        if (material == null) material = renderer ? renderer.material : new Material((Shader)null) { renderQueue = 3000 };
-        return material;
+        get { return material.renderQueue; }
+        set { material.renderQueue = value; }
     }
 
     public int Count { get { return sprites.Count; } }

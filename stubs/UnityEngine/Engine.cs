@@ -160,11 +160,12 @@ namespace UnityEngine
 
         internal static void LogException(Exception e)
         {
-            Debug.LogError(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
+            string at = (e.StackTrace ?? "").Split('\n').FirstOrDefault() ?? "";
+            Debug.LogError(e.GetType().Name + ": " + e.Message + " " + at.Trim());
         }
 
         static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
-        internal static Type FindType(string name)
+        public static Type FindType(string name)
         {
             if (types.TryGetValue(name, out Type t)) return t;
             t = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name, false)).FirstOrDefault(x => x != null);
@@ -205,7 +206,7 @@ namespace UnityEngine
                 copy.components.Add(cc);
                 map[c] = cc;
             }
-            copy.pendingActive = source.activeSelf;
+            copy.pendingActive = source.activeSelf || source.pendingActive;
             foreach (Transform child in source.transform.Children()) CloneTree(child.gameObject, copy.transform, map);
             return copy;
         }
@@ -247,11 +248,22 @@ namespace UnityEngine
             return value;
         }
 
-        // Activates a tree built inactive: every Awake of the tree runs before any Start.
+        // A prefab: a tree kept out of the scene (not found, not updated) that Instantiate clones.
+        public static T Prefab<T>(T root) where T : Object
+        {
+            GameObject go = root as GameObject ?? ((Component)(Object)root).gameObject;
+            List<GameObject> all = new List<GameObject>();
+            Collect(go, all);
+            foreach (GameObject g in all) Objects.Remove(g);
+            return root;
+        }
+
+        // Activates a tree built inactive, the children before their parents: every Awake of the tree runs before any Start.
         public static void Activate(GameObject root)
         {
             List<GameObject> all = new List<GameObject>();
             Collect(root, all);
+            all.Reverse();
             foreach (GameObject go in all)
                 if (go.pendingActive) { go.pendingActive = false; go.SetActive(true); }
         }
@@ -263,7 +275,7 @@ namespace UnityEngine
 
         // Scene loading: objects not kept by DontDestroyOnLoad go, the builder makes the new scene,
         // then OnLevelWasLoaded reaches every live behaviour.
-        internal static void LoadScene(string name)
+        public static void LoadScene(string name)
         {
             int index = Scenes.FindIndex(s => s.Key == name);
             if (index < 0) { Debug.LogError("Level '" + name + "' couldn't be loaded"); return; }

@@ -1,0 +1,69 @@
+// The start: builds the first scene, runs the frame loop and reads typed commands, one a line:
+// wait S, tap NAME, tilt X Y, touch, release, key NAME, show, quit. "--fresh" starts from an empty save.
+using System;
+using System.Globalization;
+using System.IO;
+using UnityEngine;
+
+namespace Start
+{
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            Application.persistentDataPath = Environment.GetEnvironmentVariable("EVVETIA_SAVE") ?? Path.Combine(AppContext.BaseDirectory, "save");
+            if (Array.IndexOf(args, "--fresh") >= 0 && Directory.Exists(Application.persistentDataPath))
+                Directory.Delete(Application.persistentDataPath, true);
+            Scenes.Start();
+            string line;
+            while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
+            {
+                string[] words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length == 0) continue;
+                Console.WriteLine("> " + line.Trim());
+                if (!Run(words[0], words.Length > 1 ? words[1] : "")) break;
+            }
+        }
+
+        // "NAME" or "NAME N": the (Nth) active control on the screen of that GameObject name.
+        public static GameObject Control(string name)
+        {
+            string[] parts = name.Split(' ');
+            int n;
+            int index = parts.Length > 1 && int.TryParse(parts[parts.Length - 1], out n) ? n : 1;
+            string target = index > 1 || parts.Length > 1 && int.TryParse(parts[parts.Length - 1], out n) ? string.Join(" ", parts, 0, parts.Length - 1) : name;
+            int seen = 0;
+            foreach (AutoSpriteControlBase c in UnityEngine.Object.FindObjectsOfType<AutoSpriteControlBase>())
+                if (c.name == target && c.transform.position.magnitude < 1000f && ++seen == index) return c.gameObject;
+            return GameObject.Find(name);
+        }
+
+        static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+        static bool Run(string command, string rest)
+        {
+            switch (command)
+            {
+                case "wait": Engine.RunSeconds(Number(rest)); break;
+                case "tap":
+                    if (!UIManager.Tap(Control(rest))) Console.WriteLine("no active control " + rest);
+                    Engine.Frame();
+                    break;
+                case "tilt":
+                    string[] xy = rest.Split(' ');
+                    Input.acceleration = new Vector3(Number(xy[0]), Number(xy[1]), -1);
+                    break;
+                case "touch": Input.SetTouch(true, new Vector2(Screen.width / 2, Screen.height / 2)); Engine.Frame(); break;
+                case "release": Input.SetTouch(false, new Vector2(Screen.width / 2, Screen.height / 2)); Engine.Frame(); break;
+                case "key": Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), rest, true)); Engine.Frame(); break;
+                case "show":
+                    Console.WriteLine("scene " + Application.loadedLevelName);
+                    foreach (string s in UIManager.Screen()) Console.WriteLine("  " + s);
+                    break;
+                case "quit": return false;
+                default: Console.WriteLine("unknown command " + command); break;
+            }
+            return true;
+        }
+    }
+}
