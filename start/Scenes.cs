@@ -17,6 +17,7 @@ namespace Start
         // A fresh engine with every scene registered; the first scene loaded.
         public static void Start()
         {
+            Statics.FreshRun();
             Engine.Reset();
             foreach (string name in Names)
             {
@@ -74,7 +75,10 @@ namespace Start
             Parts(option.sensitivity, "scroll - Knob");
             ViewStore store = View<ViewStore>(root, typeof(UIScrollList));
             foreach (GameObject item in new[] { store.itemCherry, store.itemCherryE, store.itemClover, store.itemInfoList })
+            {
+                item.AddComponent<UIListItemContainer>();
                 Parts(item, "bonus", "button", "button/text", "coin", "count");
+            }
             ViewUpgrade upgrade = View<ViewUpgrade>(root, typeof(UIScrollList));
             View<ViewLevelUp>(root);
             View<ViewGameUI>(root);

@@ -42,6 +42,8 @@ namespace com.drametor.hsp.unityPlugin
         public static PlatformSettings Settings;
         // Only a test's own call sets this: then a purchase is paid and its item waits for delivery.
         public static bool PaymentApproved;
+        // Set by a test: the platform's servers can't be reached, so a login times out.
+        public static bool Unreachable;
 
         // What the platform was handed.
         public static readonly List<string> Calls = new List<string>();
@@ -73,7 +75,7 @@ namespace com.drametor.hsp.unityPlugin
         public static void Reset()
         {
             Settings = File.Exists(SettingsPath) ? JsonSerializer.Deserialize<PlatformSettings>(File.ReadAllText(SettingsPath)) : new PlatformSettings();
-            PaymentApproved = lineAuthorized = facebookLoggedIn = twitterLoggedIn = false;
+            PaymentApproved = Unreachable = lineAuthorized = facebookLoggedIn = twitterLoggedIn = false;
             Calls.Clear(); SentMessages.Clear(); objects.Clear(); configuration.Clear(); myScores.Clear(); messages.Clear();
             pendingItems.Clear(); sentProposals.Clear(); gameMates.Clear(); following.Clear(); blocking.Clear(); achieved.Clear();
             nextObject = 0; state = 0; currentView = -1; callbackObject = null;
@@ -192,6 +194,7 @@ namespace com.drametor.hsp.unityPlugin
         {
             Note("login");
             Answer("hsp_core_addBeforeLoginListener_onBeforeLogin");
+            if (Unreachable) { Answer("hsp_core_login_onLogin", handlerNum, Result(4098, "timeout"), false); return; }
             state = 1;
             Me["LastLoginDate"] = Date(DateTime.UtcNow);
             Answer("hsp_core_login_onLogin", handlerNum, Success(), true);

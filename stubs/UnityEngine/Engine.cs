@@ -72,6 +72,12 @@ namespace UnityEngine
                 if (d.Value <= Time.time) { pendingDestroy.Remove(d); if (d.Key) d.Key.DestroyNow(); }
         }
 
+        // The device pauses or resumes the application (OnApplicationPause on every live behaviour).
+        public static void Pause(bool pause)
+        {
+            foreach (MonoBehaviour mb in Live().ToArray()) Invoke(mb, "OnApplicationPause", pause);
+        }
+
         static IEnumerable<MonoBehaviour> Live()
         {
             return Behaviours.ToArray().Where(mb => mb && mb.enabled && mb.gameObject.activeSelf && !mb.destroyed);

@@ -44,7 +44,7 @@ public class HSPUnityPluginController : MonoBehaviour
     public static List<HSPGameMateRequestRejectionListener> sGameMateRequestRejectionListenerSet = new List<HSPGameMateRequestRejectionListener>();
     public static List<HSPGameMateRemovalListener>          sGameMateRemovalListenerSet         = new List<HSPGameMateRemovalListener>();
 
-    public static List<int> sReleaseObjectList  = new List<int>();
+    public static System.Collections.Concurrent.ConcurrentBag<int> sReleaseObjectList  = new System.Collections.Concurrent.ConcurrentBag<int>();
     public static Dictionary<int, object> sHandlerMap   = new Dictionary<int, object>();
     public static int sHandlerNum   = 0;
 

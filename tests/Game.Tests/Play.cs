@@ -1,0 +1,37 @@
+using System;
+using System.IO;
+using Start;
+using UnityEngine;
+using Xunit;
+
+// Runs the program as the start does: its first scene, its scene builders, taps on controls and frames.
+public static class Play
+{
+    // A first run, on an empty save.
+    public static void Fresh()
+    {
+        Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "evvetia-test-" + Guid.NewGuid().ToString("N"));
+        Scenes.Start();
+    }
+
+    // The program started again on the same save.
+    public static void Again() { Scenes.Start(); }
+
+    public static void Wait(float seconds) { Engine.RunSeconds(seconds); }
+
+    // From the start to the menu.
+    public static void ToMenu()
+    {
+        Fresh();
+        Wait(5);
+        Assert.Equal("Menu", Application.loadedLevelName);
+    }
+
+    public static void Tap(string control)
+    {
+        Assert.True(UIManager.Tap(Program.Control(control)), "no active control " + control);
+        Wait(0.5f);
+    }
+
+    public static string Screen { get { return string.Join("\n", UIManager.Screen()); } }
+}
