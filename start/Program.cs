@@ -1,5 +1,5 @@
 // The start: builds the first scene, runs the frame loop and reads typed commands, one a line:
-// wait S, tap NAME, tilt X Y, touch, release, key NAME, show, quit. "--fresh" starts from an empty save.
+// wait S, tap NAME, hold NAME S, tilt X Y, touch, release, key NAME, show, quit. "--fresh" starts from an empty save.
 using System;
 using System.Globalization;
 using System.IO;
@@ -48,6 +48,13 @@ namespace Start
                 case "tap":
                     if (!UIManager.Tap(Control(rest))) Console.WriteLine("no active control " + rest);
                     Engine.Frame();
+                    break;
+                case "hold":
+                    string[] nameAndTime = rest.Split(' ');
+                    GameObject held = Control(nameAndTime[0]);
+                    if (!UIManager.Hold(held, true)) Console.WriteLine("no active control " + nameAndTime[0]);
+                    Engine.RunSeconds(Number(nameAndTime[1]));
+                    UIManager.Hold(held, false);
                     break;
                 case "tilt":
                     string[] xy = rest.Split(' ');

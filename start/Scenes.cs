@@ -31,6 +31,12 @@ namespace Start
         {
             if (name == "LogoIntro") FirstScene();
             else if (name == "Menu") MenuScene();
+            else if (name == "Intro") IntroScene();
+            else if (name.StartsWith("s") && name.Contains("_"))
+            {
+                string[] bookAndStage = name.Substring(1).Split('_');
+                StageScene(ChapterStages[int.Parse(bookAndStage[1]) - 1]);
+            }
         }
 
         // ---- the first scene ------------------------------------------------------------------------------------
@@ -46,6 +52,7 @@ namespace Start
             manager.objShowDamage = Engine.Prefab(Fill(Make<ShowDamage>("objShowDamage")));
             manager.enemyGauge = Engine.Prefab(Part<UIProgressBar>("enemyGauge", null));
             manager.clover_Icon = Parts<PackedSprite>(manager, "clover_Icon", 5);
+            manager.throwObjs = Enum.GetValues(typeof(ThrowType)).Cast<ThrowType>().Distinct().Select(ThrowPrefab).ToArray();
             foreach (string item in new[] { "objSlotListItem", "objListItem_ResultChallenge", "objListItem_ResultSuccess", "objListItem_ResultFail",
                 "objListItem_Category", "objListItem_Skill", "objListItem_Item", "objListItem_Throw" })
                 typeof(V3Manager).GetField(item).SetValue(manager, Engine.Prefab(ListItem(item)));
@@ -93,6 +100,23 @@ namespace Start
             foreach (GameObject go in new[] { root, plugin, main.gameObject, logo.gameObject }) Engine.Activate(go);
         }
 
+        // A throw: plain data for its five levels.
+        static ThrowObject ThrowPrefab(ThrowType type)
+        {
+            ThrowObject throwObj = Make<ThrowObject>("throw_" + type);
+            throwObj.gameObject.AddComponent<Rigidbody>().isKinematic = true;
+            throwObj.gameObject.AddComponent<SphereCollider>();
+            throwObj.model = Part<MeshRenderer>("model", throwObj.transform).gameObject;
+            throwObj.type = type;
+            throwObj.speed = new[] { 20f, 22f, 24f, 26f, 28f };
+            throwObj.collisionRadius = 0.5f;
+            throwObj.cameraOffset = 2f;
+            throwObj.upgrade_cost = new[] { 100, 200, 400, 800, 1600 };
+            throwObj.upgrade_power = new[] { 1, 2, 3, 4, 5 };
+            throwObj.upgrade_callTime = type == ThrowType.eTutorial ? new[] { 0, 0, 0, 0, 0 } : new[] { 10, 9, 8, 7, 6 };
+            return Engine.Prefab(Fill(throwObj));
+        }
+
         // A view of the persistent root, its art and parts blank.
         static T View<T>(GameObject root, params Type[] more) where T : MonoBehaviour
         {
@@ -110,6 +134,95 @@ namespace Start
             Parts(item, "best", "bonus", "button", "cherry", "coin", "coin image", "coin_", "count", "distance", "gauge", "image", "info",
                 "level", "rabbit", "score", "score number", "star0", "star1", "star2", "button text", "timer", "name", "photo", "photo front", "ranking");
             return item;
+        }
+
+        // ---- Intro ----------------------------------------------------------------------------------------------
+
+        static void IntroScene()
+        {
+            Intro intro = Make<Intro>("Intro");
+            intro.gameObject.AddComponent<GUITexture>();
+            intro.page = Enumerable.Range(0, 6).Select(i => (Texture)new Texture2D(1, 1) { name = "page" + i }).ToArray();
+            Engine.Activate(Fill(intro).gameObject);
+        }
+
+        // ---- a stage --------------------------------------------------------------------------------------------
+
+        // The stage types of the level list as the game plays them.
+        static GameType PlayedAs(StageType type)
+        {
+            switch (type)
+            {
+                case StageType.eDownAll: return GameType.Bowling;
+                case StageType.eQuickQuick: return GameType.Apple;
+                case StageType.eBoss: return GameType.Boss;
+                default: return GameType.Normal;
+            }
+        }
+
+        public const float StageTime = 30f;
+
+        // One layout for every stage of a type: the field seen from the thrower, three tracks to the wall at x = 9.
+        static void StageScene(StageType type)
+        {
+            StageManager stage = Make<StageManager>("StageManager", null);
+            stage.gameObject.AddComponent<SpriteManager2>();
+            stage.gameType = PlayedAs(type);
+            stage.StarCalculateBank = new[] { 1, 2, 3 };
+            stage.wall = Part<MeshRenderer>("wall", null).gameObject;
+            TreeLog log = Make<TreeLog>("treeLog");
+            log.gameObject.AddComponent<Rigidbody>().isKinematic = true;
+            log.gameObject.AddComponent<BoxCollider>();
+            stage.treeLog = Engine.Prefab(log.gameObject);
+            Fill(stage);
+
+            AnimalsMaker maker = Make<AnimalsMaker>("AnimalsMaker");
+            AnimationClip clock = new AnimationClip { name = "stage", length = StageTime };
+            for (int i = 0; i < 8; i++)
+                clock.AddEvent(new AnimationEvent { time = 1 + i * 3, functionName = "AddEvent_" + (i % 3 + 1), argument = AnimalType.eRabbit1 });
+            Animation animation = maker.gameObject.AddComponent<Animation>();
+            animation.AddClip(clock, "stage");
+            maker.animalList.Add(new AnimalInfo { animal = AnimalPrefab(AnimalType.eRabbit1), appearStartTime = 0, appearMaxNum = 2 });
+            foreach (float pos in new[] { 2f, 4f, 6f }) maker.trackList.Add(new TrackInfo { pos = pos });
+            maker.delayAnimationTimer = 4;
+
+            ItemMaker items = Fill(Make<ItemMaker>("ItemMaker"));
+            items.gameObject.AddComponent<SpriteManager2>();
+            Camera camera = Make<Camera>("Main Camera");
+            camera.gameObject.tag = "MainCamera";
+            camera.transform.position = new Vector3(0, 2, -12);
+            camera.gameObject.AddComponent<CameraManager>();
+
+            Player player = Make<Player>("Player");
+            player.aimMark = Make("aimMark", player.transform).transform;
+            player.itemBoom = Engine.Prefab(Fill(Make<ItemBoom>("itemBoom")));
+            player.itemShield = Engine.Prefab(Fill(Make<ItemShield>("itemShield")));
+            Fill(player);
+
+            Thunderbolt thunder = Make<Thunderbolt>("Thunderbolt");
+            thunder.gameObject.AddComponent<SpriteManager2>();
+            Make("light", thunder.transform, typeof(SpriteManager2));
+            Make("screenEffect", thunder.transform, typeof(GUITexture));
+            Fill(thunder);
+
+            GameObject effects = Make("Effects");
+            foreach (Type t in new[] { typeof(CloudManager), typeof(HitParticleEffect), typeof(SmokeManager), typeof(ScreenParticleEffect) })
+                Make(t.Name, effects.transform, typeof(SpriteManager2), t);
+
+            foreach (Component c in new Component[] { stage, maker, items, camera, player, thunder, effects.transform }) Engine.Activate(c.gameObject);
+        }
+
+        // An animal of the stage: it walks kinematic, frozen, until a hit frees its body.
+        public static Animal AnimalPrefab(AnimalType type)
+        {
+            Animal animal = Make<Animal>("animal_" + type);
+            animal.type = type;
+            animal.speed = 1.5f;
+            Rigidbody body = animal.gameObject.AddComponent<Rigidbody>();
+            body.constraints = RigidbodyConstraints.FreezeAll;
+            animal.gameObject.AddComponent<MeshCollider>();
+            animal.gameObject.AddComponent<MeshRenderer>();
+            return Engine.Prefab(Fill(animal));
         }
 
         // ---- Menu -----------------------------------------------------------------------------------------------

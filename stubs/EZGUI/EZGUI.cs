@@ -71,6 +71,15 @@ public class UIManager : MonoBehaviour
         return true;
     }
 
+    // The host's hold: PRESS on the control now, RELEASE when it lets go.
+    public static bool Hold(GameObject target, bool down)
+    {
+        AutoSpriteControlBase control = target ? target.GetComponent<AutoSpriteControlBase>() : null;
+        if (control == null || !target.activeSelf || !control.enabled || instance.inputLocked) return false;
+        control.Input(down ? POINTER_INFO.INPUT_EVENT.PRESS : POINTER_INFO.INPUT_EVENT.RELEASE);
+        return true;
+    }
+
     // "The screen": the active texts with what they say, and the active controls; panels the game parks far
     // from the GUI camera (1000 units or more away) are off the screen.
     public static List<string> Screen()

@@ -23,6 +23,7 @@ public class Sprite2
     public void RemoveSprite() { if (manager != null) manager.RemoveSprite(this); }
 }
 
+[RequireComponent(typeof(MeshRenderer))]
 public class SpriteManager2 : MonoBehaviour
 {
     public Material material = new Material((Shader)null) { renderQueue = 3000 };

@@ -7,7 +7,8 @@ namespace UnityEngine
 {
     public class HideInInspector : Attribute { }
     public class SerializeField : Attribute { }
-    public class RequireComponent : Attribute { public RequireComponent(Type t) { } }
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public class RequireComponent : Attribute { public readonly Type type; public RequireComponent(Type t) { type = t; } }
     public class AddComponentMenu : Attribute { public AddComponentMenu(string s) { } }
     public class ExecuteInEditMode : Attribute { }
 

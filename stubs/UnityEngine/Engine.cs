@@ -164,8 +164,13 @@ namespace UnityEngine
             return found;
         }
 
+        static string lastException;
+        // An exception is logged as Unity does; the same one again and again (each frame) is logged once.
         internal static void LogException(Exception e)
         {
+            string key = e.GetType().Name + e.Message + (e.StackTrace ?? "").Split('\n').FirstOrDefault();
+            if (key == lastException) return;
+            lastException = key;
             string at = (e.StackTrace ?? "").Split('\n').FirstOrDefault() ?? "";
             Debug.LogError(e.GetType().Name + ": " + e.Message + " " + at.Trim());
         }

@@ -126,6 +126,8 @@ namespace UnityEngine
         }
         public Component AddComponent(Type type)
         {
+            foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
+                if (GetComponent(r.type) == null) AddComponent(r.type == typeof(Renderer) ? typeof(MeshRenderer) : r.type);
             Component c = (Component)Activator.CreateInstance(type, true);
             Attach(c);
             if (c is MonoBehaviour && activeFlag) ((MonoBehaviour)c).Activate();

@@ -123,11 +123,10 @@ namespace UnityEngine
             force = torque = Vector3.zero;
             velocity *= Mathf.Clamp01(1 - drag * dt);
             angularVelocity *= Mathf.Clamp01(1 - angularDrag * dt);
-            Vector3 v = velocity;
-            if ((constraints & RigidbodyConstraints.FreezePositionX) != 0) v.x = 0;
-            if ((constraints & RigidbodyConstraints.FreezePositionY) != 0) v.y = 0;
-            if ((constraints & RigidbodyConstraints.FreezePositionZ) != 0) v.z = 0;
-            transform.position += v * dt;
+            if ((constraints & RigidbodyConstraints.FreezePositionX) != 0) velocity.x = 0;
+            if ((constraints & RigidbodyConstraints.FreezePositionY) != 0) velocity.y = 0;
+            if ((constraints & RigidbodyConstraints.FreezePositionZ) != 0) velocity.z = 0;
+            transform.position += velocity * dt;
             Vector3 w = angularVelocity;
             if (freezeRotation) w = Vector3.zero;
             if ((constraints & RigidbodyConstraints.FreezeRotationX) != 0) w.x = 0;

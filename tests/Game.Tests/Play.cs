@@ -34,4 +34,32 @@ public static class Play
     }
 
     public static string Screen { get { return string.Join("\n", UIManager.Screen()); } }
+
+    // From the menu straight into a stage scene, until it plays.
+    public static void ToStage(int book, int stage)
+    {
+        ToMenu();
+        Define.bookIndex = book;
+        Define.stageIndex = stage - 1;
+        Application.LoadLevel("s" + book + "_" + stage);
+        Wait(2.5f);
+        Assert.Equal(StageState.ePlay, Define.stageStage);
+    }
+
+    // An animal of the stage standing still where it is put.
+    public static Animal AnimalAt(Vector3 position)
+    {
+        Animal animal = (Animal)UnityEngine.Object.Instantiate(Scenes.AnimalPrefab(AnimalType.eRabbit1), position, Define.groundRotation);
+        animal.speed = 0;
+        return animal;
+    }
+
+    // A touch of the screen, then its release.
+    public static void Touch()
+    {
+        Input.SetTouch(true, Vector2.zero);
+        Engine.Frame();
+        Input.SetTouch(false, Vector2.zero);
+        Engine.Frame();
+    }
 }
