@@ -87,6 +87,11 @@ namespace Start
                 Parts(item, "bonus", "button", "button/text", "coin", "count");
             }
             ViewUpgrade upgrade = View<ViewUpgrade>(root, typeof(UIScrollList));
+            upgrade.thunderbolt_cost = 300;
+            upgrade.powerShot_cost = upgrade.life_cost = upgrade.rocket_cost = upgrade.item_cost = new[] { 100, 200, 400, 800, 1600 };
+            upgrade.powerShot_gaugeSpeed = upgrade.item_eBallscale = upgrade.item_eBallscale_1 = new[] { 1f, 1.2f, 1.4f, 1.6f, 1.8f };
+            upgrade.rocket_moveTime = new[] { 1f, 2f, 3f, 4f, 5f };
+            upgrade.item_frequency = new[] { 1f, 1.5f, 2f, 2.5f, 3f };
             View<ViewLevelUp>(root);
             View<ViewGameUI>(root);
             View<V3ScreenEffect>(root, typeof(PackedSprite));
@@ -121,6 +126,11 @@ namespace Start
         static T View<T>(GameObject root, params Type[] more) where T : MonoBehaviour
         {
             GameObject go = Make(typeof(T).Name, root.transform, new[] { typeof(T), typeof(MeshRenderer) }.Concat(more).ToArray());
+            if (go.GetComponent<UIScrollList>())
+            {
+                go.GetComponent<UIScrollList>().slider = Part<UISlider>("slider", go.transform);
+                Parts(go.GetComponent<UIScrollList>().slider, "scroll - Knob");
+            }
             System.Reflection.FieldInfo rootObj = typeof(T).GetField("rootObj");
             if (rootObj == null) return Fill(go.GetComponent<T>());
             rootObj.SetValue(go.GetComponent<T>(), Make("rootObj", go.transform));
@@ -231,7 +241,7 @@ namespace Start
         public static readonly int[] ChapterCost = { 10, 500, 1000, 2000, 3000, 5000 };
         public static readonly StageType[] ChapterStages = {
             StageType.eDefence, StageType.eDefence, StageType.eDownAll, StageType.eDefence, StageType.eQuickQuick, StageType.eDefence,
-            StageType.eDownAll, StageType.eDefence, StageType.eQuickQuick, StageType.eDownAll, StageType.eDefence, StageType.eBoss };
+            StageType.eDownAll, StageType.eBoss, StageType.eQuickQuick, StageType.eDownAll, StageType.eDefence, StageType.eDefence };
 
         static void MenuScene()
         {

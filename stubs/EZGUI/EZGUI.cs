@@ -80,7 +80,7 @@ public class UIManager : MonoBehaviour
         return true;
     }
 
-    // "The screen": the active texts with what they say, and the active controls; panels the game parks far
+    // "The screen": the active texts with what they say, the active controls and the stars; panels the game parks far
     // from the GUI camera (1000 units or more away) are off the screen.
     public static List<string> Screen()
     {
@@ -89,6 +89,9 @@ public class UIManager : MonoBehaviour
             if (!string.IsNullOrEmpty(t.Text) && OnScreen(t)) lines.Add("text " + t.name + ": " + SpriteText.Plain(t.Text));
         foreach (AutoSpriteControlBase c in FindObjectsOfType<AutoSpriteControlBase>())
             if (c.enabled && OnScreen(c)) lines.Add("control " + c.name);
+        // the stars a result or a stage button shows (frame 0 lit)
+        foreach (PackedSprite p in FindObjectsOfType<PackedSprite>())
+            if (p.name.StartsWith("star") && OnScreen(p)) lines.Add("sprite " + p.name + ": frame " + p.frameIndex);
         return lines;
     }
     static bool OnScreen(Component c) { return c.transform.position.magnitude < 1000f; }

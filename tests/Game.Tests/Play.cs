@@ -54,6 +54,29 @@ public static class Play
         return animal;
     }
 
+    // Plays the stage as a player would, until it ends or time is up: tilts the red dot onto the animal nearest
+    // the wall and touches when the dot is on it.
+    public static void Hunt(float seconds)
+    {
+        for (int frame = 0; frame < seconds * 60 && Define.stageStage == StageState.ePlay; frame++)
+        {
+            Animal target = null;
+            foreach (Animal a in UnityEngine.Object.FindObjectsOfType<Animal>())
+                if (!a.bHit && (target == null || a.transform.position.x > target.transform.position.x)) target = a;
+            Input.acceleration = Vector3.zero;
+            if (target != null)
+            {
+                Vector3 error = Define.mainCamera.camera.WorldToViewportPoint(target.transform.position) - Define.player.aim;
+                Input.acceleration = new Vector3(Mathf.Clamp(error.x * 20, -1, 1), Mathf.Clamp(error.y * 20, -1, 1), 0);
+                if (new Vector2(error.x, error.y).magnitude < 0.03f && !Define.flyArrow) Input.SetTouch(true, Vector2.zero);
+                else Input.SetTouch(false, Vector2.zero);
+            }
+            Engine.Frame();
+        }
+        Input.acceleration = Vector3.zero;
+        Input.SetTouch(false, Vector2.zero);
+    }
+
     // A touch of the screen, then its release.
     public static void Touch()
     {

@@ -1,0 +1,73 @@
+using UnityEngine;
+using Xunit;
+
+public class StageTests
+{
+    [Fact]
+    public void ANormalStageClearedSavesItsStarsAndScoreOpensTheNextAndAddsTheCoins()
+    {
+        Play.ToStage(0, 1);
+        Play.Hunt(60);
+        Assert.Equal(StageState.eSuccess, Define.stageStage);
+        int coins = Define.coinCount;
+        Play.Wait(5);
+        int stars = SaveManager.GetInt("StageState0_0");
+        Assert.Equal(Define.LifeNum, stars);
+        Assert.Equal(Define.pointValue + 1000 * stars, SaveManager.GetInt("StageScore0_0"));
+        Assert.Equal(0, SaveManager.GetInt("StageState0_1"));
+        Assert.Equal(10 + coins, SaveManager.GetInt("Coin"));
+        Assert.Contains("STAGE 1 CLEAR", Play.Screen);
+        Assert.Contains("control buttonNextStage", Play.Screen);
+    }
+
+    [Fact]
+    public void ALostStageKeepsItsCoinsAndSavesNoStars()
+    {
+        Play.ToStage(0, 1);
+        Play.Wait(60);
+        Assert.Equal(StageState.eFail, Define.stageStage);
+        Assert.Equal(0, Define.LifeNum);
+        Assert.Equal((-1, 10), (SaveManager.GetInt("StageState0_0"), SaveManager.GetInt("Coin")));
+        Assert.Contains("GAME OVER", Play.Screen);
+        Assert.Contains("control buttonRestartFail", Play.Screen);
+    }
+
+    [Fact]
+    public void ClearingStageTwelveClearsTheChapterAndOpensTheNext()
+    {
+        Play.ToStage(0, 12);
+        Play.Hunt(60);
+        Assert.Equal(StageState.eSuccess, Define.stageStage);
+        Assert.Equal((2, 0), (SaveManager.GetInt("BookState0"), SaveManager.GetInt("BookState1")));
+    }
+
+    [Fact]
+    public void StopPausesTheStageAndContinueResumesIt()
+    {
+        Play.ToStage(0, 1);
+        Play.Tap("buttonStop");
+        Assert.Equal((StageState.eStop, 0f), (Define.stageStage, Time.timeScale));
+        Assert.Contains("control buttonContinue", Play.Screen);
+        Play.Tap("buttonContinue");
+        Assert.Equal((StageState.ePlay, 1f), (Define.stageStage, Time.timeScale));
+        // The back key pauses too.
+        Input.PressKey(KeyCode.Escape);
+        Play.Wait(0.5f);
+        Assert.Equal(StageState.eStop, Define.stageStage);
+    }
+
+    [Fact]
+    public void TheIntroOfTheFirstStageLeadsIntoIt()
+    {
+        Play.ToMenu();
+        Define.saveBookState[0] = 1;
+        Define.saveStageState[0, 0] = 0;
+        Play.Tap("buttonPlay");
+        Play.Tap("button");
+        Play.Tap("itemObj(Clone)");
+        Assert.Equal("Intro", Application.loadedLevelName);
+        Play.Wait(20);
+        Assert.Equal("s0_1", Application.loadedLevelName);
+        Assert.Equal(StageState.ePlay, Define.stageStage);
+    }
+}
