@@ -36,6 +36,7 @@ namespace Start
             {
                 string[] bookAndStage = name.Substring(1).Split('_');
                 StageScene(ChapterStages[int.Parse(bookAndStage[1]) - 1]);
+                StageHelps(int.Parse(bookAndStage[0]), int.Parse(bookAndStage[1]));
             }
         }
 
@@ -220,6 +221,45 @@ namespace Start
                 Make(t.Name, effects.transform, typeof(SpriteManager2), t);
 
             foreach (Component c in new Component[] { stage, maker, items, camera, player, thunder, effects.transform }) Engine.Activate(c.gameObject);
+        }
+
+        // The helps that show on the way: the controls on the first stage, then the cherries, the upgrade and the
+        // second throw after the next clears, and Challenge opening with the second chapter.
+        static void StageHelps(int book, int stage)
+        {
+            GameObject helps = Make("Helps");
+            if (book == 0 && stage == 1)
+            {
+                Help("helpControl", helps.transform, "Tilt to move the red dot onto an animal,@touch the screen to release the veggie.", true);
+                Tutorial tutorial = Fill(Make<Tutorial>("Tutorial", helps.transform));
+                tutorial.showControl1 = true;
+            }
+            else if (book == 0 && stage == 2)
+                Fill(Make<ThrowGet>("ThrowGet", helps.transform)).helpBox = Help("helpCherry", helps.transform, "A gift of 50 cherries!", false);
+            else if (book == 0 && stage == 3)
+                Fill(Make<ThrowUpgrade>("ThrowUpgrade", helps.transform)).helpBox = Help("helpUpgrade", helps.transform, "Upgrade your throw with cherries.", false);
+            else if (book == 0 && stage == 4)
+            {
+                RecommendThrow recommend = Make<RecommendThrow>("RecommendThrow", helps.transform);
+                recommend.helpBox0 = Help("helpThrow0", helps.transform, "Try a new throw!", true);
+                recommend.helpBox1 = Help("helpThrow1", helps.transform, "Choose your throw in the slots.", true);
+            }
+            else if (book == 1 && stage == 12)
+            {
+                ChallengeOpen open = Make<ChallengeOpen>("ChallengeOpen", helps.transform);
+                open.helpBox = Help("helpChallenge", helps.transform, V3Manager._ChallengeLock, false);
+                Parts(open.helpBox, "challenge");
+            }
+            Engine.Activate(helps);
+        }
+
+        // A help box; one its controller shows later stays inactive until then.
+        static HelpBox Help(string name, Transform parent, string text, bool shown)
+        {
+            HelpBox help = Fill(Make<HelpBox>(name, parent));
+            help.eng_text = help.jap_text = text;
+            if (!shown) help.gameObject.active = false;
+            return help;
         }
 
         // An animal of the stage: it walks kinematic, frozen, until a hit frees its body.

@@ -44,6 +44,8 @@ public static class Play
         Application.LoadLevel("s" + book + "_" + stage);
         Wait(2.5f);
         Assert.Equal(StageState.ePlay, Define.stageStage);
+        while (Program.Control("buttonColse") != null) Tap("buttonColse");
+        Assert.False(Define.gameStop);
     }
 
     // An animal of the stage standing still where it is put.

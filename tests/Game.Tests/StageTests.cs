@@ -42,6 +42,22 @@ public class StageTests
     }
 
     [Fact]
+    public void HelpsGiveWhatTheySayOnTheirStages()
+    {
+        // Stage 4: closing the first help gives the second throw.
+        Play.ToStage(0, 4);
+        Assert.Equal((1, 1), (Define.levelThrow[1], SaveManager.GetInt("LevelT1")));
+
+        // Stage 2: a player short of 50 cherries gets 50 with the clear.
+        Play.ToStage(0, 2);
+        Play.Hunt(60);
+        int coins = Define.coinCount;
+        Play.Wait(5);
+        Assert.Contains("A gift of 50 cherries!", Play.Screen);
+        Assert.Equal(10 + 50 + coins, SaveManager.GetInt("Coin"));
+    }
+
+    [Fact]
     public void StopPausesTheStageAndContinueResumesIt()
     {
         Play.ToStage(0, 1);
