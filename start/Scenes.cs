@@ -35,7 +35,7 @@ namespace Start
             else if (name.StartsWith("s") && name.Contains("_"))
             {
                 string[] bookAndStage = name.Substring(1).Split('_');
-                StageScene(ChapterStages[int.Parse(bookAndStage[1]) - 1]);
+                StageScene(ChapterStages[int.Parse(bookAndStage[1]) - 1], name == "s0_1");
                 StageHelps(int.Parse(bookAndStage[0]), int.Parse(bookAndStage[1]));
             }
         }
@@ -143,7 +143,8 @@ namespace Start
         {
             UIListItemContainer item = Make<UIListItemContainer>(name);
             Parts(item, "best", "bonus", "button", "cherry", "coin", "coin image", "coin_", "count", "distance", "gauge", "image", "info",
-                "level", "rabbit", "score", "score number", "star0", "star1", "star2", "button text", "timer", "name", "photo", "photo front", "ranking");
+                "level", "rabbit", "score", "score number", "button text", "timer", "name", "photo", "photo front", "ranking");
+            if (name == "objListItem_ResultSuccess") Parts(item, "star0", "star1", "star2");
             return item;
         }
 
@@ -174,7 +175,8 @@ namespace Start
         public const float StageTime = 30f;
 
         // One layout for every stage of a type: the field seen from the thrower, three tracks to the wall at x = 9.
-        static void StageScene(StageType type)
+        // The first stage teaches: its animals come one by one on the middle track, straight ahead of the thrower.
+        static void StageScene(StageType type, bool firstStage)
         {
             StageManager stage = Make<StageManager>("StageManager", null);
             stage.gameObject.AddComponent<SpriteManager2>();
@@ -190,10 +192,10 @@ namespace Start
             AnimalsMaker maker = Make<AnimalsMaker>("AnimalsMaker");
             AnimationClip clock = new AnimationClip { name = "stage", length = StageTime };
             for (int i = 0; i < 8; i++)
-                clock.AddEvent(new AnimationEvent { time = 1 + i * 3, functionName = "AddEvent_" + (i % 3 + 1), argument = AnimalType.eRabbit1 });
+                clock.AddEvent(new AnimationEvent { time = 1 + i * 3, functionName = "AddEvent_" + (firstStage ? 2 : i % 3 + 1), argument = AnimalType.eRabbit1 });
             Animation animation = maker.gameObject.AddComponent<Animation>();
             animation.AddClip(clock, "stage");
-            maker.animalList.Add(new AnimalInfo { animal = AnimalPrefab(AnimalType.eRabbit1), appearStartTime = 0, appearMaxNum = 2 });
+            maker.animalList.Add(new AnimalInfo { animal = AnimalPrefab(AnimalType.eRabbit1), appearMaxNum = firstStage ? 0 : 2 });
             foreach (float pos in new[] { 2f, 4f, 6f }) maker.trackList.Add(new TrackInfo { pos = pos });
             maker.delayAnimationTimer = 4;
 
