@@ -181,7 +181,7 @@ namespace Start
             StageManager stage = Make<StageManager>("StageManager", null);
             stage.gameObject.AddComponent<SpriteManager2>();
             stage.gameType = PlayedAs(type);
-            stage.StarCalculateBank = new[] { 1, 2, 3 };
+            stage.StarCalculateBank = stage.gameType == GameType.Apple ? new[] { 1, 5, 10 } : new[] { 0, 1, 2 };
             stage.wall = Part<MeshRenderer>("wall", null).gameObject;
             TreeLog log = Make<TreeLog>("treeLog");
             log.gameObject.AddComponent<Rigidbody>().isKinematic = true;
@@ -190,8 +190,8 @@ namespace Start
             Fill(stage);
 
             AnimalsMaker maker = Make<AnimalsMaker>("AnimalsMaker");
-            AnimationClip clock = new AnimationClip { name = "stage", length = StageTime };
-            for (int i = 0; i < 8; i++)
+            AnimationClip clock = new AnimationClip { name = "stage", length = stage.gameType == GameType.Apple ? AppleTime : StageTime };
+            for (int i = 0; i < (stage.gameType == GameType.Normal ? 8 : 0); i++)
                 clock.AddEvent(new AnimationEvent { time = 1 + i * 3, functionName = "AddEvent_" + (firstStage ? 2 : i % 3 + 1), argument = AnimalType.eRabbit1 });
             Animation animation = maker.gameObject.AddComponent<Animation>();
             animation.AddClip(clock, "stage");
@@ -218,11 +218,75 @@ namespace Start
             Make("screenEffect", thunder.transform, typeof(GUITexture));
             Fill(thunder);
 
+            GameObject field = Make("Field");
+            if (stage.gameType == GameType.Bowling)
+                foreach (float x in new[] { -2f, 0f, 2f }) Standing(AnimalType.eRabbit1, new Vector3(x, 2.3f, 3.28f), field.transform);
+            else if (stage.gameType == GameType.Apple)
+            {
+                foreach (float x in new[] { -3f, -1f, 1f, 3f }) FruitOf(FruitType.Apple, field.transform).transform.position = new Vector3(x, 2.5f, 0);
+                TreeCone tree = Make<TreeCone>("TreeCone", field.transform);
+                tree.gameObject.AddComponent<BoxCollider>();
+                tree.transform.position = new Vector3(5, 3, 2);
+                tree.fruits = new[] { new TreeConeFruit { appearPos = Vector3.up, appearTerm = 3 } };
+                tree.fruitObj = Engine.Prefab(FruitOf(FruitType.Cone, null));
+            }
+            else if (stage.gameType == GameType.Boss)
+            {
+                Boss boss = Make<Boss>("Boss", field.transform);
+                Body(boss.gameObject, typeof(MeshCollider));
+                boss.transform.position = new Vector3(0, 2.5f, -2);
+                boss.transform.rotation = Quaternion.Euler(270, 0, 0);
+                boss.bulletObj = Bullet(false);
+                boss.bulletEmptyObj = Bullet(true);
+                BossShield shield = Make<BossShield>("shield", boss.transform);
+                Body(shield.gameObject, typeof(BoxCollider));
+                shield.transform.localPosition = new Vector3(-1.5f, 0, 0);
+                Fill(boss);
+            }
+            player.itemBoom.layerMask = thunder.layerMask = ~0;
+
             GameObject effects = Make("Effects");
             foreach (Type t in new[] { typeof(CloudManager), typeof(HitParticleEffect), typeof(SmokeManager), typeof(ScreenParticleEffect) })
                 Make(t.Name, effects.transform, typeof(SpriteManager2), t);
 
-            foreach (Component c in new Component[] { stage, maker, items, camera, player, thunder, effects.transform }) Engine.Activate(c.gameObject);
+            foreach (Component c in new Component[] { stage, maker, items, camera, player, thunder, field.transform, effects.transform }) Engine.Activate(c.gameObject);
+        }
+
+        public const float AppleTime = 20f;
+
+        // A body of the field: it stays where it is put, frozen, until a hit frees it.
+        static void Body(GameObject go, Type shape)
+        {
+            go.AddComponent(shape);
+            (go.GetComponent<Rigidbody>() ?? go.AddComponent<Rigidbody>()).constraints = RigidbodyConstraints.FreezeAll;
+            if (!go.GetComponent<Renderer>()) go.AddComponent<MeshRenderer>();
+        }
+
+        static Animal Standing(AnimalType type, Vector3 position, Transform parent)
+        {
+            Animal animal = Fill(Make<Animal>("animal_" + type, parent));
+            animal.type = type;
+            Body(animal.gameObject, typeof(MeshCollider));
+            animal.transform.position = position;
+            animal.transform.rotation = Quaternion.Euler(270, 0, 0);
+            return animal;
+        }
+
+        static Fruit FruitOf(FruitType type, Transform parent)
+        {
+            Fruit fruit = Fill(Make<Fruit>("fruit_" + type, parent));
+            fruit.type = type;
+            if (type == FruitType.Apple) fruit.gameObject.tag = "Apple";
+            Body(fruit.gameObject, typeof(SphereCollider));
+            return fruit;
+        }
+
+        static BossBullet Bullet(bool empty)
+        {
+            BossBullet bullet = Make<BossBullet>(empty ? "bulletEmptyObj" : "bulletObj");
+            bullet.emptyBullet = empty;
+            Body(bullet.gameObject, typeof(SphereCollider));
+            return Engine.Prefab(bullet);
         }
 
         // The helps that show on the way: the controls on the first stage, then the cherries, the upgrade and the
@@ -270,10 +334,7 @@ namespace Start
             Animal animal = Make<Animal>("animal_" + type);
             animal.type = type;
             animal.speed = 1.5f;
-            Rigidbody body = animal.gameObject.AddComponent<Rigidbody>();
-            body.constraints = RigidbodyConstraints.FreezeAll;
-            animal.gameObject.AddComponent<MeshCollider>();
-            animal.gameObject.AddComponent<MeshRenderer>();
+            Body(animal.gameObject, typeof(MeshCollider));
             return Engine.Prefab(Fill(animal));
         }
 

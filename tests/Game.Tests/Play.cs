@@ -62,9 +62,7 @@ public static class Play
     {
         for (int frame = 0; frame < seconds * 60 && Define.stageStage == StageState.ePlay; frame++)
         {
-            Animal target = null;
-            foreach (Animal a in UnityEngine.Object.FindObjectsOfType<Animal>())
-                if (!a.bHit && (target == null || a.transform.position.x > target.transform.position.x)) target = a;
+            Component target = Target();
             Input.acceleration = Vector3.zero;
             if (target != null)
             {
@@ -77,6 +75,28 @@ public static class Play
         }
         Input.acceleration = Vector3.zero;
         Input.SetTouch(false, Vector2.zero);
+    }
+
+    // What a player aims at: a stone flying at him, the boss, an apple, or the animal nearest the wall.
+    static Component Target()
+    {
+        Component target = null;
+        foreach (BossBullet b in UnityEngine.Object.FindObjectsOfType<BossBullet>())
+            if (target == null || b.transform.position.z < target.transform.position.z) target = b;
+        if (target != null) return target;
+        foreach (Boss b in UnityEngine.Object.FindObjectsOfType<Boss>()) if (b.rigidbody.constraints != 0) return b;
+        foreach (Fruit f in UnityEngine.Object.FindObjectsOfType<Fruit>()) if (f.gameObject.layer == 0 && f.CompareTag("Apple")) return f;
+        foreach (Animal a in UnityEngine.Object.FindObjectsOfType<Animal>())
+            if (!a.bHit && (target == null || a.transform.position.x > target.transform.position.x)) target = a;
+        return target;
+    }
+
+    // A tilt held for a while: the red dot moves.
+    public static void Tilt(float x, float y, float seconds)
+    {
+        Input.acceleration = new Vector3(x, y, 0);
+        Wait(seconds);
+        Input.acceleration = Vector3.zero;
     }
 
     // A touch of the screen, then its release.

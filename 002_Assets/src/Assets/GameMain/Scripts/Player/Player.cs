@@ -310,6 +310,10 @@ public class Player : MonoBehaviour
 			boost.Hit(true);
 			return true;
 		}
+		if (coll.GetComponent<BossShield>())
+		{
+			return true;
+		}
 		TreeLog log = coll.GetComponent<TreeLog>();
 		if (log)
 		{

@@ -1,0 +1,81 @@
+using UnityEngine;
+using Xunit;
+
+public class StageTypeTests
+{
+    [Fact]
+    public void BowlingIsWonByKnockingAllDownAndLostWhenTheThrowsRunOut()
+    {
+        Play.ToStage(0, 3);
+        Assert.Equal((GameType.Bowling, 3), (Define.gameType, Define.stageManager.arrowCount));
+        Play.Hunt(30);
+        Assert.Equal(StageState.eSuccess, Define.stageStage);
+        Play.Wait(3);
+        Assert.Equal(Define.stageManager.arrowCount + 1, SaveManager.GetInt("StageState0_2"));
+
+        Play.ToStage(0, 3);
+        Play.Tilt(0, 1, 1);
+        for (int i = 0; i < 3; i++) { Play.Touch(); Play.Wait(2); }
+        Play.Wait(5);
+        Assert.Equal(StageState.eFail, Define.stageStage);
+    }
+
+    [Fact]
+    public void AppleIsWonByShootingEveryAppleBeforeTheClockAndLostAfterIt()
+    {
+        Play.ToStage(0, 5);
+        Assert.Equal(GameType.Apple, Define.gameType);
+        Play.Hunt(20);
+        Assert.Equal(StageState.eSuccess, Define.stageStage);
+
+        Play.ToStage(0, 5);
+        Play.Tilt(0, 1, 1);
+        Play.Wait(20);
+        Assert.Equal(StageState.eFail, Define.stageStage);
+        Assert.True(Define.stageManager.appleCount > 0);
+    }
+
+    [Fact]
+    public void TheBossFallsAfterItsHitsAndItsStonesCostLives()
+    {
+        Play.ToStage(0, 8);
+        Assert.Equal(GameType.Boss, Define.gameType);
+        Play.Wait(15);
+        Assert.True(Define.LifeNum < Define.MaxLifeNum);
+        Play.Hunt(60);
+        Assert.Equal(StageState.eSuccess, Define.stageStage);
+
+        Play.ToStage(0, 8);
+        Play.Wait(90);
+        Assert.Equal(StageState.eFail, Define.stageStage);
+    }
+
+    [Fact]
+    public void TheThunderboltSpendsOneAndStrikesTheAnimalsInRange()
+    {
+        Play.ToStage(0, 2);
+        Animal near = Play.AnimalAt(new Vector3(-2, 2, 0));
+        Play.Tap("buttonThunder");
+        Play.Wait(3);
+        Assert.Equal((0, 0), (Define.thunderboltCount, SaveManager.GetInt("Thunderbolt")));
+        Assert.True(near == null || near.bHit);
+        Assert.Equal(1, Define.thunderbolt_useCountByStage);
+    }
+
+    [Fact]
+    public void ABoomItemCaughtByAThrowBlowsUpTheAnimalsAroundTheHit()
+    {
+        Play.ToStage(0, 2);
+        Animal hit = Play.AnimalAt(new Vector3(0, 2, 0));
+        Animal beside = Play.AnimalAt(new Vector3(1.8f, 2, 0));
+        Define.itemMaker.AddItem(ItemType.eBoom);
+        Item item = Define.itemList[0];
+        item.position = new Vector3(480, 320, 0);
+        item.velocity = Vector3.zero;
+        Play.Touch();
+        Play.Wait(1);
+        Assert.Equal(ItemState.UseSuccess, item.state);
+        Assert.Equal(ItemType.None, Define.itemType);
+        Assert.True(hit.bHit && beside.bHit);
+    }
+}
