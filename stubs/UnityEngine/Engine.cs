@@ -33,6 +33,7 @@ namespace UnityEngine
             Objects.Clear(); Behaviours.Clear(); pendingDestroy.Clear(); endOfFrame.Clear(); nextFrame.Clear(); Scenes.Clear();
             if (Resetting != null) Resetting();
             Time.Reset();
+            Random.seed = 0;
             Application.loadedLevelName = ""; Application.loadedLevel = 0;
             QuitRequested = false;
             PlayerPrefs.Reload();

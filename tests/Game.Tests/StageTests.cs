@@ -27,7 +27,7 @@ public class StageTests
         Play.Wait(60);
         Assert.Equal(StageState.eFail, Define.stageStage);
         Assert.Equal(0, Define.LifeNum);
-        Assert.Equal((-1, 10), (SaveManager.GetInt("StageState0_0"), SaveManager.GetInt("Coin")));
+        Assert.Equal((-1, 10 + Define.coinCount), (SaveManager.GetInt("StageState0_0"), SaveManager.GetInt("Coin")));
         Assert.Contains("GAME OVER", Play.Screen);
         Assert.Contains("control buttonRestartFail", Play.Screen);
     }

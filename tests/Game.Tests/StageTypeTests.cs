@@ -40,14 +40,13 @@ public class StageTypeTests
     {
         Play.ToStage(0, 8);
         Assert.Equal(GameType.Boss, Define.gameType);
-        Play.Wait(15);
-        Assert.True(Define.LifeNum < Define.MaxLifeNum);
-        Play.Hunt(60);
+        Play.Hunt(90);
         Assert.Equal(StageState.eSuccess, Define.stageStage);
 
+        // Left alone, the stones take every life.
         Play.ToStage(0, 8);
         Play.Wait(90);
-        Assert.Equal(StageState.eFail, Define.stageStage);
+        Assert.Equal((StageState.eFail, 0), (Define.stageStage, Define.LifeNum));
     }
 
     [Fact]
