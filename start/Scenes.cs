@@ -35,9 +35,11 @@ namespace Start
             else if (name.StartsWith("s") && name.Contains("_"))
             {
                 string[] bookAndStage = name.Substring(1).Split('_');
-                StageScene(ChapterStages[int.Parse(bookAndStage[1]) - 1], name == "s0_1");
+                StageScene(PlayedAs(ChapterStages[int.Parse(bookAndStage[1]) - 1]), name == "s0_1");
                 StageHelps(int.Parse(bookAndStage[0]), int.Parse(bookAndStage[1]));
             }
+            else if (name == "Challenge") ChallengeScene(StageScene(GameType.Challenge, false));
+            else if (name == "ChallengeTu") TutorialScene(StageScene(GameType.Normal, false));
         }
 
         // ---- the first scene ------------------------------------------------------------------------------------
@@ -176,11 +178,11 @@ namespace Start
 
         // One layout for every stage of a type: the field seen from the thrower, three tracks to the wall at x = 9.
         // The first stage teaches: its animals come one by one on the middle track, straight ahead of the thrower.
-        static void StageScene(StageType type, bool firstStage)
+        static StageManager StageScene(GameType gameType, bool firstStage)
         {
             StageManager stage = Make<StageManager>("StageManager", null);
             stage.gameObject.AddComponent<SpriteManager2>();
-            stage.gameType = PlayedAs(type);
+            stage.gameType = gameType;
             stage.StarCalculateBank = stage.gameType == GameType.Apple ? new[] { 1, 5, 10 } : new[] { 0, 1, 2 };
             stage.wall = Part<MeshRenderer>("wall", null).gameObject;
             TreeLog log = Make<TreeLog>("treeLog");
@@ -249,7 +251,72 @@ namespace Start
             foreach (Type t in new[] { typeof(CloudManager), typeof(HitParticleEffect), typeof(SmokeManager), typeof(ScreenParticleEffect) })
                 Make(t.Name, effects.transform, typeof(SpriteManager2), t);
 
+            if (gameType == GameType.Challenge) foreach (float pos in new[] { 1f, 3f, 5f }) maker.trackList.Add(new TrackInfo { pos = pos });
             foreach (Component c in new Component[] { stage, maker, items, camera, player, thunder, field.transform, effects.transform }) Engine.Activate(c.gameObject);
+            return stage;
+        }
+
+        // ---- Challenge ------------------------------------------------------------------------------------------
+
+        // The endless run: plain curves that reach both speed-ups, the pieces it makes by distance, blank art.
+        static void ChallengeScene(StageManager stage)
+        {
+            ChallengeManager challenge = Make<ChallengeManager>("ChallengeManager", null);
+            challenge.gameObject.AddComponent<SpriteManager2>();
+            challenge.gameObject.AddComponent<AudioSource>();
+            challenge.animals = new[] { new ChallengeAnimalInfo { animal = AnimalPrefab(AnimalType.eRabbit1), makeAmount = 3 } };
+            challenge.levelCurves = new[] {
+                new ChallengeRandMakeInfo { animalMaxNum = 3, eventAnimalNum = 5, speedUpTime_1 = 10, speedUpAnimal_1 = 0.5f, speedUpScroll_1 = 0.2f,
+                    speedUpTime_2 = 20, speedUpAnimal_2 = 1, speedUpScroll_2 = 0.4f,
+                    objects = new[] { new ChallengeObject { obj = ObjectType.eFlower1, makeAmount = 1 } } },
+                new ChallengeRandMakeInfo { startDistace = 100, animalMaxNum = 4, eventAnimalNum = 5, AddLevel_byTime = 0.01f,
+                    objects = new[] { new ChallengeObject { obj = ObjectType.eGrass1, makeAmount = 1 } } } };
+            challenge.makeTimeCurve = new AnimationCurve(new Keyframe(0, 3), new Keyframe(100, 1));
+            challenge.items = new[] { new ChallengeItem { type = ItemType.eBoom, makeAmount = 1 } };
+            challenge.objBackTree = Enumerable.Range(0, 8).Select(i => Engine.Prefab(Part<MeshRenderer>("objBackTree" + i, null).gameObject)).ToArray();
+            challenge.objOnGround = Enum.GetNames(typeof(ObjectType)).Select(n => Engine.Prefab(Part<MeshRenderer>(n, null).gameObject)).ToArray();
+            UFO ufo = Make<UFO>("UFO");
+            Body(ufo.gameObject, typeof(BoxCollider));
+            Make("light", ufo.transform, typeof(MeshRenderer));
+            ufo.layerMask = ~0;
+            challenge.UFO = Engine.Prefab(Fill(ufo));
+            ScrollBoost rocket = Make<ScrollBoost>("objScrollBoost");
+            Body(rocket.gameObject, typeof(BoxCollider));
+            challenge.objScrollBoost = Engine.Prefab(rocket);
+            challenge.bigTarget = Engine.Prefab(Make("bigTarget", null, typeof(Target), typeof(BoxCollider), typeof(MeshRenderer)));
+            Fill(challenge);
+
+            MakeHelp_Challenge help = Make<MakeHelp_Challenge>("MakeHelp_Challenge");
+            help.gameObj_Rocket = Help("helpRocket", help.transform, "Hit the rocket to fly ahead!", false).gameObject;
+            help.gameObj_UFO = Help("helpUFO", help.transform, "Hit the UFO: its beam catches the animals.", false).gameObject;
+            foreach (Component c in new Component[] { challenge, help }) Engine.Activate(c.gameObject);
+        }
+
+        // The Challenge tutorial: a lesson's animals stand where the lesson aims, each group shown by its lesson.
+        static void TutorialScene(StageManager stage)
+        {
+            ChallengeTu tutorial = Make<ChallengeTu>("ChallengeTu");
+            Vector3[][] groups = {
+                new[] { new Vector3(-3, 2, 0), new Vector3(3, 2, 0) },
+                new[] { new Vector3(0, 3.5f, 0), new Vector3(0, 0.8f, 0) },
+                new[] { new Vector3(-3, 3.5f, 0), new Vector3(3, 0.8f, 0) },
+                new[] { new Vector3(2, 2, 0) },
+                new[] { new Vector3(-2, 2, -4) } };
+            for (int g = 0; g < groups.Length; g++)
+            {
+                GameObject group = Make("_animals" + g, tutorial.transform);
+                foreach (Vector3 at in groups[g])
+                {
+                    Animal animal = Standing(AnimalType.eRabbit1, at, group.transform);
+                    animal.speed = 0;
+                    animal.gameObject.active = false;
+                }
+                group.active = false;
+                typeof(ChallengeTu).GetField("_animals" + g).SetValue(tutorial, group);
+            }
+            Fill(tutorial);
+            Parts(tutorial._button, "text");
+            Engine.Activate(tutorial.gameObject);
         }
 
         public const float AppleTime = 20f;

@@ -34,6 +34,12 @@ namespace Start
         static object Copy(object value)
         {
             if (value is Array) return ((Array)value).Clone();
+            if (value is IDictionary)
+            {
+                IDictionary copy = (IDictionary)Activator.CreateInstance(value.GetType());
+                foreach (DictionaryEntry e in (IDictionary)value) copy[e.Key] = e.Value;
+                return copy;
+            }
             if (value is ICollection && value.GetType().IsGenericType) return Activator.CreateInstance(value.GetType(), value);
             return value;
         }

@@ -66,8 +66,9 @@ public static class Play
             Input.acceleration = Vector3.zero;
             if (target != null)
             {
-                Vector3 error = Define.mainCamera.camera.WorldToViewportPoint(target.transform.position) - Define.player.aim;
-                Input.acceleration = new Vector3(Mathf.Clamp(error.x * 20, -1, 1), Mathf.Clamp(error.y * 20, -1, 1), 0);
+                Vector3 at = Define.mainCamera.camera.WorldToViewportPoint(target.transform.position);
+                Vector3 error = at - Define.player.aim;
+                Input.acceleration = new Vector3(Mathf.Clamp((at.x - 0.5f) * 2, -1, 1), Mathf.Clamp((at.y - 0.5f) * 2, -1, 1), 0);
                 if (new Vector2(error.x, error.y).magnitude < 0.03f && !Define.flyArrow) Input.SetTouch(true, Vector2.zero);
                 else Input.SetTouch(false, Vector2.zero);
             }
@@ -91,12 +92,11 @@ public static class Play
         return target;
     }
 
-    // A tilt held for a while: the red dot moves.
+    // A tilt held for a while: the red dot points away from the middle.
     public static void Tilt(float x, float y, float seconds)
     {
         Input.acceleration = new Vector3(x, y, 0);
         Wait(seconds);
-        Input.acceleration = Vector3.zero;
     }
 
     // A touch of the screen, then its release.

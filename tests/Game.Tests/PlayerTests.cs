@@ -26,10 +26,10 @@ public class PlayerTests
         Define.hitComboCount = 3;
         Input.acceleration = new Vector3(-1, 0, 0);
         Play.Wait(0.5f);
-        Input.acceleration = Vector3.zero;
-        Assert.True(Define.player.aim.x < 0.3f);
+        Assert.True(Define.player.aim.x < 0.1f);
         Play.Touch();
         Play.Wait(4);
+        Input.acceleration = Vector3.zero;
         Assert.Equal((0, 0), (Define.animalCount_kill, Define.hitComboCount));
 
         // Inverted, the same tilt turns the other way.

@@ -45,7 +45,9 @@ public class HSPUnityPluginController : MonoBehaviour
     public static List<HSPGameMateRemovalListener>          sGameMateRemovalListenerSet         = new List<HSPGameMateRemovalListener>();
 
     public static System.Collections.Concurrent.ConcurrentBag<int> sReleaseObjectList  = new System.Collections.Concurrent.ConcurrentBag<int>();
-    public static Dictionary<int, object> sHandlerMap   = new Dictionary<int, object>();
+    public static HandlerMap sHandlerMap   = new HandlerMap();
+    // A call made with no callback has none registered: its answer finds null.
+    public class HandlerMap : Dictionary<int, object> { public new object this[int key] { get { object cb; return TryGetValue(key, out cb) ? cb : null; } } }
     public static int sHandlerNum   = 0;
 
     public static String GetProfileImageURL( long memberNo, bool isThumbnail ){

@@ -21,7 +21,7 @@ public class Player : MonoBehaviour
 	
 	public float powerShot_Force = 3000f;
 	public float powerChargeTime = 1.0f;
-	public float aimSpeed = 0.6f;
+	public float aimRange = 0.5f;
 	public float reloadTime = 0.5f;
 	public float rushSpeed = 2.0f;
 	public float missRadius = 2.0f;
@@ -112,14 +112,14 @@ public class Player : MonoBehaviour
 		}
 	}
 	
-	// tilt moves the red dot on the axes the tutorial allows
+	// the phone's tilt points the red dot away from the middle of the screen, on the axes the tutorial allows
 	void Aim()
 	{
-		Vector3 tilt = Input.acceleration * Define.controlSensitivity * aimSpeed * Define.deltaTime;
+		Vector3 tilt = Input.acceleration * Define.controlSensitivity * aimRange;
 		if (Define.control_Invert_X) tilt.x = -tilt.x;
 		if (Define.control_Invert_Y) tilt.y = -tilt.y;
-		if (controlX) aimTarget.x = Mathf.Clamp01(aimTarget.x + tilt.x);
-		if (controlY) aimTarget.y = Mathf.Clamp01(aimTarget.y + tilt.y);
+		aimTarget.x = controlX ? Mathf.Clamp01(0.5f + tilt.x) : 0.5f;
+		aimTarget.y = controlY ? Mathf.Clamp01(0.5f + tilt.y) : 0.5f;
 		
 		aim = m_AimSpring.Calculate(aim, aimTarget, Define.deltaTime);
 		aim.x = Mathf.Clamp01(aim.x + m_Wave_x.GetValue());
