@@ -39,7 +39,7 @@ namespace Start
                 StageHelps(int.Parse(bookAndStage[0]), int.Parse(bookAndStage[1]));
             }
             else if (name == "Challenge") ChallengeScene(StageScene(GameType.Challenge, false));
-            else if (name == "ChallengeTu") TutorialScene(StageScene(GameType.Normal, false));
+            else if (name == "ChallengeTu") TutorialScene(StageScene(GameType.Normal, false, true));
         }
 
         // ---- the first scene ------------------------------------------------------------------------------------
@@ -178,7 +178,7 @@ namespace Start
 
         // One layout for every stage of a type: the field seen from the thrower, three tracks to the wall at x = 9.
         // The first stage teaches: its animals come one by one on the middle track, straight ahead of the thrower.
-        static StageManager StageScene(GameType gameType, bool firstStage)
+        static StageManager StageScene(GameType gameType, bool firstStage, bool tutorial = false)
         {
             StageManager stage = Make<StageManager>("StageManager", null);
             stage.gameObject.AddComponent<SpriteManager2>();
@@ -193,11 +193,11 @@ namespace Start
 
             AnimalsMaker maker = Make<AnimalsMaker>("AnimalsMaker");
             AnimationClip clock = new AnimationClip { name = "stage", length = stage.gameType == GameType.Apple ? AppleTime : StageTime };
-            for (int i = 0; i < (stage.gameType == GameType.Normal ? 8 : 0); i++)
+            for (int i = 0; i < (stage.gameType == GameType.Normal && !tutorial ? 8 : 0); i++)
                 clock.AddEvent(new AnimationEvent { time = 1 + i * 3, functionName = "AddEvent_" + (firstStage ? 2 : i % 3 + 1), argument = AnimalType.eRabbit1 });
             Animation animation = maker.gameObject.AddComponent<Animation>();
             animation.AddClip(clock, "stage");
-            maker.animalList.Add(new AnimalInfo { animal = AnimalPrefab(AnimalType.eRabbit1), appearMaxNum = firstStage ? 0 : 2 });
+            maker.animalList.Add(new AnimalInfo { animal = AnimalPrefab(AnimalType.eRabbit1), appearMaxNum = firstStage || tutorial ? 0 : 2 });
             foreach (float pos in new[] { 2f, 4f, 6f }) maker.trackList.Add(new TrackInfo { pos = pos });
             maker.delayAnimationTimer = 4;
 
@@ -292,7 +292,8 @@ namespace Start
             foreach (Component c in new Component[] { challenge, help }) Engine.Activate(c.gameObject);
         }
 
-        // The Challenge tutorial: a lesson's animals stand where the lesson aims, each group shown by its lesson.
+        // The Challenge tutorial: no animals come of themselves; a lesson's animals stand where the lesson aims,
+        // each group shown by its lesson.
         static void TutorialScene(StageManager stage)
         {
             ChallengeTu tutorial = Make<ChallengeTu>("ChallengeTu");

@@ -58,9 +58,9 @@ public static class Play
 
     // Plays the stage as a player would, until it ends or time is up: tilts the red dot onto the animal nearest
     // the wall and touches when the dot is on it.
-    public static void Hunt(float seconds)
+    public static void Hunt(float seconds, System.Func<bool> done = null)
     {
-        for (int frame = 0; frame < seconds * 60 && Define.stageStage == StageState.ePlay; frame++)
+        for (int frame = 0; frame < seconds * 60 && Define.stageStage == StageState.ePlay && (done == null || !done()); frame++)
         {
             Component target = Target();
             Input.acceleration = Vector3.zero;
