@@ -120,7 +120,7 @@ namespace Start
                 asset.name = name;
                 return asset;
             }
-            if (type == typeof(GameObject)) return Make(name, owner);
+            if (type == typeof(GameObject)) return Make(name, owner, typeof(MeshRenderer));
             if (type == typeof(Transform)) return Make(name, owner).transform;
             if (partTypes.Any(p => p.IsAssignableFrom(type)) && !type.IsAbstract)
                 return typeof(Build).GetMethod("Part").MakeGenericMethod(type).Invoke(null, new object[] { name, owner });

@@ -54,6 +54,7 @@ namespace Start
             manager.objGetCoin = Engine.Prefab(Fill(Make<GetCoin>("objGetCoin")));
             manager.objShowDamage = Engine.Prefab(Fill(Make<ShowDamage>("objShowDamage")));
             manager.enemyGauge = Engine.Prefab(Part<UIProgressBar>("enemyGauge", null));
+            Parts(manager.enemyGauge, "text");
             manager.clover_Icon = Parts<PackedSprite>(manager, "clover_Icon", 5);
             manager.throwObjs = Enum.GetValues(typeof(ThrowType)).Cast<ThrowType>().Distinct().Select(ThrowPrefab).ToArray();
             foreach (string item in new[] { "objSlotListItem", "objListItem_ResultChallenge", "objListItem_ResultSuccess", "objListItem_ResultFail",
@@ -392,7 +393,7 @@ namespace Start
         {
             HelpBox help = Fill(Make<HelpBox>(name, parent));
             help.eng_text = help.jap_text = text;
-            if (!shown) help.gameObject.active = false;
+            if (!shown) help.gameObject.SetActiveRecursively(false);
             return help;
         }
 

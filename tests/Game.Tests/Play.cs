@@ -58,11 +58,12 @@ public static class Play
 
     // Plays the stage as a player would, until it ends or time is up: tilts the red dot onto the animal nearest
     // the wall and touches when the dot is on it.
-    public static void Hunt(float seconds, System.Func<bool> done = null)
+    public static void Hunt(float seconds, System.Func<bool> done = null, bool throwing = true)
     {
         for (int frame = 0; frame < seconds * 60 && Define.stageStage == StageState.ePlay && (done == null || !done()); frame++)
         {
-            Component target = Target();
+            if (Program.Control("buttonColse") != null) Tap("buttonColse");
+            Component target = throwing ? Target() : null;
             Input.acceleration = Vector3.zero;
             if (target != null)
             {

@@ -141,7 +141,7 @@ public class ViewRecommend : MonoBehaviour, HSPLine.HSPQueryLineFriendsCB {
             return V3Manager.sMyProfile.name;
         }
         int index = 0;
-        foreach(var friend in sLineFriends)
+        foreach(var friend in sLineFriends ?? new List<HSPLine.HSPLineProfile>())
         {
             if (friend.GetMemberNo() == in_memberNo)
             {
