@@ -1,5 +1,5 @@
 // The start: builds the first scene, runs the frame loop and reads typed commands, one a line:
-// wait S, tap NAME, hold NAME S, tilt X Y, touch, release, key NAME, show, quit. "--fresh" starts from an empty save.
+// wait S, tap NAME, hold NAME S, slide NAME V, tilt X Y, touch, release, key NAME, show, quit. "--fresh" starts from an empty save.
 using System;
 using System.Globalization;
 using System.IO;
@@ -55,6 +55,11 @@ namespace Start
                     if (!UIManager.Hold(held, true)) Console.WriteLine("no active control " + nameAndTime[0]);
                     Engine.RunSeconds(Number(nameAndTime[1]));
                     UIManager.Hold(held, false);
+                    break;
+                case "slide":
+                    string[] nameAndValue = rest.Split(' ');
+                    if (!UIManager.Slide(Control(nameAndValue[0]), Number(nameAndValue[1]))) Console.WriteLine("no active slider " + nameAndValue[0]);
+                    Engine.Frame();
                     break;
                 case "tilt":
                     string[] xy = rest.Split(' ');

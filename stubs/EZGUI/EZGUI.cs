@@ -80,6 +80,15 @@ public class UIManager : MonoBehaviour
         return true;
     }
 
+    // The host's drag of a slider to a value from 0 to 1.
+    public static bool Slide(GameObject target, float value)
+    {
+        UISlider slider = target ? target.GetComponent<UISlider>() : null;
+        if (slider == null || !target.activeSelf || instance.inputLocked) return false;
+        slider.Drag(value);
+        return true;
+    }
+
     // "The screen": the active texts with what they say, the active controls and the stars; panels the game parks far
     // from the GUI camera (1000 units or more away) are off the screen.
     public static List<string> Screen()
@@ -228,12 +237,10 @@ public class UIProgressBar : AutoSpriteControlBase
 public class UISlider : AutoSpriteControlBase
 {
     float value;
-    public float Value
-    {
-        get { return value; }
-        set { this.value = Mathf.Clamp01(value); if (changeDelegate != null) changeDelegate(this); }
-    }
+    public float Value { get { return value; } set { this.value = Mathf.Clamp01(value); } }
     public void UpdateCamera() { }
+    // The player drags the knob to a value.
+    internal void Drag(float to) { Value = to; if (changeDelegate != null) changeDelegate(this); }
     protected override void OnInput(POINTER_INFO.INPUT_EVENT evt) { }
 }
 
