@@ -50,6 +50,7 @@ namespace com.drametor.hsp.unityPlugin
         public static readonly List<Dictionary<string, object>> SentMessages = new List<Dictionary<string, object>>();
 
         static readonly Dictionary<int, Dictionary<string, object>> objects = new Dictionary<int, Dictionary<string, object>>();
+        // Handles are never reused, even across resets: an old object's finalizer may still release its number.
         static int nextObject;
         static string callbackObject;
         static int gameNo, state;
@@ -78,7 +79,7 @@ namespace com.drametor.hsp.unityPlugin
             PaymentApproved = Unreachable = lineAuthorized = facebookLoggedIn = twitterLoggedIn = false;
             Calls.Clear(); SentMessages.Clear(); objects.Clear(); configuration.Clear(); myScores.Clear(); messages.Clear();
             pendingItems.Clear(); sentProposals.Clear(); gameMates.Clear(); following.Clear(); blocking.Clear(); achieved.Clear();
-            nextObject = 0; state = 0; currentView = -1; callbackObject = null;
+            state = 0; currentView = -1; callbackObject = null;
             nextMessageNo = nextTransactionId = nextItemSequence = 1;
             me = null;
         }
