@@ -74,23 +74,31 @@ namespace Start
             ViewRankingUp rankingUp = View<ViewRankingUp>(root);
             foreach (Component user in new Component[] { rankingUp.userA, rankingUp.userB }) Parts(user, "name", "photo", "photo front", "rabbit", "score");
             Parts(rankingUp.buttonMessage, "text");
-            ViewRankingWeek week = View<ViewRankingWeek>(root);
-            week.itemLists = Enumerable.Range(0, 3).Select(i => Make("itemList" + i, week.transform)).ToArray();
-            foreach (GameObject item in week.itemLists) Parts(item.transform, "name", "photo", "photo front", "ranking", "score");
+            View<ViewRankingWeek>(root, week =>
+            {
+                week.itemLists = Enumerable.Range(0, 3).Select(i => Part<PackedSprite>("itemList" + i, week.transform).gameObject).ToArray();
+                foreach (GameObject item in week.itemLists)
+                {
+                    item.AddComponent<ItemPhotoLoader>();
+                    Parts(item.transform, "name", "photo", "photo front", "ranking", "score");
+                }
+            }, typeof(AudioSource));
             ViewSending sending = View<ViewSending>(root);
             Parts(sending.buttonYes, "info");
-            View<ViewSlot>(root, typeof(UIScrollList));
+            View<ViewSlot>(root, null, typeof(UIScrollList));
             ViewPopup popup = View<ViewPopup>(root);
             foreach (UIButton button in new[] { popup.buttonYes, popup.buttonNo, popup.buttonOK }) Parts(button, "info");
             ViewOption option = View<ViewOption>(root);
             Parts(option.sensitivity, "scroll - Knob");
-            ViewStore store = View<ViewStore>(root, typeof(UIScrollList));
-            foreach (GameObject item in new[] { store.itemCherry, store.itemCherryE, store.itemClover, store.itemInfoList })
+            View<ViewStore>(root, store =>
             {
-                item.AddComponent<UIListItemContainer>();
-                Parts(item, "bonus", "button", "button/text", "coin", "count");
-            }
-            ViewUpgrade upgrade = View<ViewUpgrade>(root, typeof(UIScrollList));
+                store.cloverInfo = new[] { 1, 5, 10, 20, 50 }.Select(n => new CloverStore { count = n, cost = 10 * n }).ToArray();
+                store.itemCherry = StoreRow("itemCherry");
+                store.itemCherryE = StoreRow("itemCherryE");
+                store.itemClover = StoreRow("itemClover");
+                store.itemInfoList = StoreRow("itemInfoList");
+            }, typeof(UIScrollList));
+            ViewUpgrade upgrade = View<ViewUpgrade>(root, null, typeof(UIScrollList));
             upgrade.thunderbolt_cost = 300;
             upgrade.powerShot_cost = upgrade.life_cost = upgrade.rocket_cost = upgrade.item_cost = new[] { 100, 200, 400, 800, 1600 };
             upgrade.powerShot_gaugeSpeed = upgrade.item_eBallscale = upgrade.item_eBallscale_1 = new[] { 1f, 1.2f, 1.4f, 1.6f, 1.8f };
@@ -98,7 +106,7 @@ namespace Start
             upgrade.item_frequency = new[] { 1f, 1.5f, 2f, 2.5f, 3f };
             View<ViewLevelUp>(root);
             View<ViewGameUI>(root);
-            View<V3ScreenEffect>(root, typeof(PackedSprite));
+            View<V3ScreenEffect>(root, null, typeof(PackedSprite));
 
             GameObject plugin = Make("HSPUnityPluginController", null, typeof(HSPUnityPluginController));
             Camera main = Make<Camera>("Main Camera");
@@ -127,9 +135,10 @@ namespace Start
         }
 
         // A view of the persistent root, its art and parts blank.
-        static T View<T>(GameObject root, params Type[] more) where T : MonoBehaviour
+        static T View<T>(GameObject root, Action<T> setup = null, params Type[] more) where T : MonoBehaviour
         {
             GameObject go = Make(typeof(T).Name, root.transform, new[] { typeof(T), typeof(MeshRenderer) }.Concat(more).ToArray());
+            if (setup != null) setup(go.GetComponent<T>());
             if (go.GetComponent<UIScrollList>())
             {
                 go.GetComponent<UIScrollList>().slider = Part<UISlider>("slider", go.transform);
@@ -139,6 +148,14 @@ namespace Start
             if (rootObj == null) return Fill(go.GetComponent<T>());
             rootObj.SetValue(go.GetComponent<T>(), Make("rootObj", go.transform));
             return Fill(go.GetComponent<T>(), go.transform.FindChild("rootObj"));
+        }
+
+        // A row of the store: its pack, price and buy button.
+        static GameObject StoreRow(string name)
+        {
+            GameObject row = Make(name, null, typeof(UIListItemContainer));
+            Parts(row, "bonus", "button", "button/text", "coin", "count");
+            return Engine.Prefab(row);
         }
 
         // A list row prefab with the parts the screens look for in their rows.

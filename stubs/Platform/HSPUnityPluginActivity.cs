@@ -30,6 +30,8 @@ namespace com.drametor.hsp.unityPlugin
         public long memberNo { get; set; } = 1;
         public string nickname { get; set; } = "";
         public List<PlatformFriend> friends { get; set; } = new List<PlatformFriend>();
+        // The store's catalog: the item a product delivers.
+        public Dictionary<string, string> products { get; set; } = new Dictionary<string, string>();
     }
 
     public static class HSPUnityPluginActivity
@@ -535,7 +537,8 @@ namespace com.drametor.hsp.unityPlugin
                 Answer("hsp_payment_purchase_onPurchase", handlerNum, Result(PaymentFailed, "unpaid"));
                 return true;
             }
-            pendingItems.Add(Record("ItemId", productId, "Sequence", nextItemSequence++, "Quantity", 1, "Receiver", receiverMemberNo));
+            string itemId;
+            pendingItems.Add(Record("ItemId", Settings.products.TryGetValue(productId, out itemId) ? itemId : productId, "Sequence", nextItemSequence++, "Quantity", 1, "Receiver", receiverMemberNo));
             Done("hsp_payment_purchase_onPurchase", handlerNum);
             return true;
         }

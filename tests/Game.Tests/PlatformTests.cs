@@ -118,14 +118,14 @@ public class PlatformTests
     [Fact]
     public void APurchaseStaysUnpaidAndDeliversNothingUnlessTheTestPays()
     {
-        Assert.True(HSPPayment.Purchase("10000Cherry", cb.As<HSPPayment.HSPPurchaseCB>()));
+        Assert.True(HSPPayment.Purchase("a_10170_g_0001", cb.As<HSPPayment.HSPPurchaseCB>()));
         HSPItemDelivery.RequestItemDelivery(cb.As<HSPItemDelivery.HSPRequestItemDeliveryCB>());
         Answers();
         Assert.False(cb.Result("OnPurchase").IsSuccess());
         Assert.Empty((List<HSPItemDelivery.HSPItemInfo>)cb.Last("OnRequestItemDelivery")[2]);
 
         HSPUnityPluginActivity.PaymentApproved = true;
-        HSPPayment.Purchase("10000Cherry", cb.As<HSPPayment.HSPPurchaseCB>());
+        HSPPayment.Purchase("a_10170_g_0001", cb.As<HSPPayment.HSPPurchaseCB>());
         HSPItemDelivery.RequestItemDelivery(cb.As<HSPItemDelivery.HSPRequestItemDeliveryCB>());
         Answers();
         Assert.True(cb.Result("OnPurchase").IsSuccess());

@@ -151,6 +151,7 @@ public class ViewStore : MonoBehaviour, HSPItemDelivery.HSPRequestItemDeliveryCB
 			HSPItemDelivery.RequestItemDelivery(this);
 		}else{
 			HideLoadPoppup();
+			ViewPopup.instanse.ShowOk(Define._store_fail);
 		}
 	}
 	
