@@ -71,6 +71,7 @@ namespace Start
                 case "show":
                     Console.WriteLine("scene " + Application.loadedLevelName);
                     foreach (string s in UIManager.Screen()) Console.WriteLine("  " + s);
+                    foreach (string s in com.unity3d.player.UnityPlayer.currentActivity.textEntries.Values) Console.WriteLine("  system text: " + s.Trim(' ', '_'));
                     break;
                 case "quit": return false;
                 default: Console.WriteLine("unknown command " + command); break;

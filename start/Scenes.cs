@@ -63,20 +63,31 @@ namespace Start
             Fill(manager);
             Parts(manager.cherryButton, "text");
             Parts(manager.cloverButton, "text");
+            // the HUD's invite button, wired to V3Manager as the scene wires it
+            UIButton invite = Part<UIButton>("inviteButton", root.transform);
+            invite.scriptWithMethodToInvoke = manager;
+            invite.methodToInvoke = "InviteButton";
 
-            ViewRanking ranking = View<ViewRanking>(root);
+            ViewRanking ranking = View<ViewRanking>(root, view =>
+            {
+                view.objListItem = FriendRow("objListItem", "ranking", "score", "button", "back");
+                view.objListNextItem = PageRow();
+            });
             Parts(ranking, "windowBack");
-            Parts(ranking.objListItem, "name", "photo", "photo front", "ranking", "score", "button");
             Parts(ranking.myRanking, "back", "name", "photo", "photo front", "ranking", "score");
-            ViewRecommend recommend = View<ViewRecommend>(root);
+            ranking.myRanking.gameObject.AddComponent<ItemPhotoLoader>();
+            ViewRecommend recommend = View<ViewRecommend>(root, view =>
+            {
+                view.objListItem = FriendRow("objListItem", "button text", "button");
+                view.objListNextItem = PageRow();
+            });
             Parts(recommend, "windowBack");
-            Parts(recommend.objListItem, "button text", "name", "photo", "photo front", "button");
             ViewRankingUp rankingUp = View<ViewRankingUp>(root);
             foreach (Component user in new Component[] { rankingUp.userA, rankingUp.userB }) Parts(user, "name", "photo", "photo front", "rabbit", "score");
             Parts(rankingUp.buttonMessage, "text");
             View<ViewRankingWeek>(root, week =>
             {
-                week.itemLists = Enumerable.Range(0, 3).Select(i => Part<PackedSprite>("itemList" + i, week.transform).gameObject).ToArray();
+                week.itemLists = Enumerable.Range(0, 3).Select(i => Part<PackedSprite>("itemList" + i, week.rootObj.transform).gameObject).ToArray();
                 foreach (GameObject item in week.itemLists)
                 {
                     item.AddComponent<ItemPhotoLoader>();
@@ -138,16 +149,33 @@ namespace Start
         static T View<T>(GameObject root, Action<T> setup = null, params Type[] more) where T : MonoBehaviour
         {
             GameObject go = Make(typeof(T).Name, root.transform, new[] { typeof(T), typeof(MeshRenderer) }.Concat(more).ToArray());
-            if (setup != null) setup(go.GetComponent<T>());
             if (go.GetComponent<UIScrollList>())
             {
                 go.GetComponent<UIScrollList>().slider = Part<UISlider>("slider", go.transform);
                 Parts(go.GetComponent<UIScrollList>().slider, "scroll - Knob");
             }
+            // a view that shows and hides its rootObj holds its parts there
             System.Reflection.FieldInfo rootObj = typeof(T).GetField("rootObj");
-            if (rootObj == null) return Fill(go.GetComponent<T>());
-            rootObj.SetValue(go.GetComponent<T>(), Make("rootObj", go.transform));
-            return Fill(go.GetComponent<T>(), go.transform.FindChild("rootObj"));
+            if (rootObj != null) rootObj.SetValue(go.GetComponent<T>(), Make("rootObj", go.transform));
+            if (setup != null) setup(go.GetComponent<T>());
+            return Fill(go.GetComponent<T>(), rootObj != null ? go.transform.FindChild("rootObj") : go.transform);
+        }
+
+        // A row of the friends' lists: name, photo and the row's own parts.
+        static UIListItemContainer FriendRow(string name, params string[] parts)
+        {
+            UIListItemContainer row = Make<UIListItemContainer>(name);
+            row.gameObject.AddComponent<ItemPhotoLoader>();
+            Parts(row, new[] { "name", "photo", "photo front" }.Concat(parts).ToArray());
+            return Engine.Prefab(row);
+        }
+
+        // The last row of a long list: the buttons to the page before and after.
+        static UIListItemContainer PageRow()
+        {
+            UIListItemContainer row = Make<UIListItemContainer>("objListNextItem");
+            Parts(row, "buttonFront", "buttonNext");
+            return Engine.Prefab(row);
         }
 
         // A row of the store: its pack, price and buy button.

@@ -46,6 +46,8 @@ namespace com.drametor.hsp.unityPlugin
         public static bool PaymentApproved;
         // Set by a test: the platform's servers can't be reached, so a login times out.
         public static bool Unreachable;
+        // Set by a test: LINE refuses the app-link messages.
+        public static bool LineRefuses;
 
         // What the platform was handed.
         public static readonly List<string> Calls = new List<string>();
@@ -78,7 +80,7 @@ namespace com.drametor.hsp.unityPlugin
         public static void Reset()
         {
             Settings = File.Exists(SettingsPath) ? JsonSerializer.Deserialize<PlatformSettings>(File.ReadAllText(SettingsPath)) : new PlatformSettings();
-            PaymentApproved = Unreachable = lineAuthorized = facebookLoggedIn = twitterLoggedIn = false;
+            PaymentApproved = Unreachable = LineRefuses = lineAuthorized = facebookLoggedIn = twitterLoggedIn = false;
             Calls.Clear(); SentMessages.Clear(); objects.Clear(); configuration.Clear(); myScores.Clear(); messages.Clear();
             pendingItems.Clear(); sentProposals.Clear(); gameMates.Clear(); following.Clear(); blocking.Clear(); achieved.Clear();
             state = 0; currentView = -1; callbackObject = null;
@@ -630,6 +632,7 @@ namespace com.drametor.hsp.unityPlugin
         public static bool hsp_line_sendImageMessage(string text) { SentMessages.Add(Record("LineImage", text)); return true; }
         public static void hsp_line_sendAppLinkMessageWithMid(string[] receiverMids, string text, string previewUrl, string subText, string altText, string linkText, string iLinkUri, string aLinkUri, int handlerNum)
         {
+            if (LineRefuses) { Answer("hsp_line_sendAppLinkMessageWithMid_onMessageSend", handlerNum, Result(4099, "refused")); return; }
             SentMessages.Add(Record("AppLink", text, "Receivers", receiverMids, "SubText", subText, "AltText", altText));
             Done("hsp_line_sendAppLinkMessageWithMid_onMessageSend", handlerNum);
         }

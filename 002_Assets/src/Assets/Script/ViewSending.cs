@@ -538,7 +538,7 @@ public class ViewSending : MonoBehaviour, HSPLine.HSPSendAppLinkMessageCB
 			{
 				sending_Message = true;
 				
-				Define.coinAllCount += 100;
+				Define.coinAllCount += getCherry ? 100 : 0;
 				SaveManager.SetInt("Coin", Define.coinAllCount);
 				V3Manager.instanse.StateUpdata();
 			}

@@ -752,7 +752,7 @@ public class ViewRanking : MonoBehaviour, HSPCore.HSPRequestServerUTCCB, HSPRank
 
 	private void InvitePopupDelegate_SendEnd(PopupButtonType ptr)
 	{
-		if (ptr == PopupButtonType.eClose)
+		if (ptr == PopupButtonType.eYes)
 		{
 			UIListItemContainer uIListItemContainer = (UIListItemContainer)this.scrollList.GetItem(this._button);
 			UIButton component = uIListItemContainer.transform.FindChild("button").GetComponent<UIButton>();

@@ -1,0 +1,109 @@
+using System.Linq;
+using com.drametor.hsp.unityPlugin;
+using Start;
+using UnityEngine;
+using Xunit;
+
+public class RankingTests
+{
+    // The menu with the LINE account linked through the HUD's invite button, the invite list closed.
+    static void Linked()
+    {
+        Play.ToMenu();
+        Play.Tap("inviteButton");
+        Play.Wait(1);
+        Assert.True(HSPLine.IsAccountAuthorized());
+    }
+
+    // The weekly ranking as the Challenge start shows it, last week's top three closed.
+    static void ToRanking()
+    {
+        Linked();
+        Define.showChallengeRanking = true;
+        Application.LoadLevel("Challenge");
+        Play.Wait(3);
+        Assert.Contains("Weekly RANKING", Play.Screen);
+        Assert.Contains("last week's rankings", Play.Screen);
+        Assert.True(UIManager.Tap(ViewRankingWeek.instanse.button.gameObject));
+        Play.Wait(1);
+    }
+
+    // The rows a view's list holds, in order.
+    static UIListItemContainer[] Rows(Component view)
+    {
+        return view.GetComponentsInChildren<UIListItemContainer>().Where(r => r.name.EndsWith("(Clone)")).ToArray();
+    }
+
+    static UIButton RowButton(int row)
+    {
+        return Rows(ViewRanking.instanse)[row].transform.FindChild("button").GetComponent<UIButton>();
+    }
+
+    [Fact]
+    public void TheRankingShowsTheFriendsWeeklyScoresAndTheReportedOne()
+    {
+        ToRanking();
+        string screen = Play.Screen;
+        Assert.Contains("text score: 152.0m", screen);
+        Assert.Contains("text score: 64.0m", screen);
+        Assert.Contains("text textLeftTime:", screen);
+        Assert.DoesNotContain("last week's rankings", screen);
+        Assert.Contains("Anna", com.unity3d.player.UnityPlayer.currentActivity.textEntries.Values.Select(t => t.Trim(' ', '_')));
+
+        // A reported score takes its place among the friends; last week's three show only once.
+        HSPRanking.ReportRankingScore(1000, 1, "", null);
+        V3Manager.instanse.Hide(V3ViewState.eRanking);
+        V3Manager.instanse.Show(V3ViewState.eRanking);
+        Play.Wait(2);
+        Assert.Equal((2, 1000.0), (ViewRanking.instanse.sMyScore.grade, ViewRanking.instanse.sMyScore.score));
+        Assert.DoesNotContain("last week's rankings", Play.Screen);
+    }
+
+    [Fact]
+    public void AChallengeSentIsRewardedAndMarkedAndTheFifthIsTheLastOfTheDay()
+    {
+        ToRanking();
+        Assert.True(UIManager.Tap(RowButton(0).gameObject));
+        Play.Tap("buttonYes");
+        Play.Wait(3);
+        Assert.Contains("Received 100 Cherries!", Play.Screen);
+        Assert.Equal(110, SaveManager.GetInt("Coin"));
+        Assert.Equal(new[] { "u1002" }, HSPUnityPluginActivity.SentMessages.Last()["Receivers"]);
+        Assert.Equal((2, 4), (RowButton(0).startFrame_evvetia, ViewRanking.instanse.canSendCount));
+
+        ViewRanking.instanse.canSendCount = 0;
+        ViewSending.instanse.Hide();
+        Assert.True(UIManager.Tap(RowButton(1).gameObject));
+        Play.Tap("buttonYes");
+        Play.Wait(3);
+        Assert.Equal(110, SaveManager.GetInt("Coin"));
+    }
+
+    [Fact]
+    public void AFailedSendEndsInTheErrorWithNothingRewardedOrUsedUp()
+    {
+        ToRanking();
+        HSPUnityPluginActivity.LineRefuses = true;
+        Assert.True(UIManager.Tap(RowButton(0).gameObject));
+        Play.Tap("buttonYes");
+        Play.Wait(6);
+        Assert.Equal((10, 0, 5), (SaveManager.GetInt("Coin"), RowButton(0).startFrame_evvetia, ViewRanking.instanse.canSendCount));
+        Assert.False(ViewSending.instanse.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void AnInviteGoesToAFriendWhoDoesNotPlayRewardsACloverAndIsNotOfferedAgain()
+    {
+        Linked();
+        Play.Tap("inviteButton");
+        Play.Wait(1);
+        Assert.Single(Rows(ViewRecommend.instanse));
+        Define.cloverCount = 3;
+        Assert.True(UIManager.Tap(Rows(ViewRecommend.instanse)[0].transform.FindChild("button").gameObject));
+        Play.Tap("buttonYes");
+        Play.Wait(3);
+        Assert.Equal((4, 1), (SaveManager.GetInt("Clover"), SaveManager.GetInt("__u2001")));
+        Assert.Empty(Rows(ViewRecommend.instanse));
+        Assert.Equal(new[] { "u2001" }, HSPUnityPluginActivity.SentMessages.Last()["Receivers"]);
+    }
+}
