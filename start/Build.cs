@@ -53,9 +53,9 @@ namespace Start
                 for (int i = 0; i < path.Length - 1; i++) at = at.FindChild(path[i]) ?? Make(path[i], at).transform;
                 string[] types = (pathAndTypes.Length > 1 ? pathAndTypes[1] : Kind(path[path.Length - 1])).Split('+');
                 Transform child = at.FindChild(path[path.Length - 1]);
-                GameObject go = child ? child.gameObject : ((Component)typeof(Build).GetMethod("Part").MakeGenericMethod(Engine.FindType(types[0]) ?? typeof(UnityEngine.Object).Assembly.GetType("UnityEngine." + types[0]))
+                GameObject go = child ? child.gameObject : ((Component)typeof(Build).GetMethod("Part").MakeGenericMethod(Engine.FindType(types[0]))
                     .Invoke(null, new object[] { path[path.Length - 1], at })).gameObject;
-                foreach (string t in types.Skip(1)) go.AddComponent(Engine.FindType(t) ?? typeof(UnityEngine.Object).Assembly.GetType("UnityEngine." + t));
+                foreach (string t in types.Skip(1)) go.AddComponent(t);
             }
         }
 

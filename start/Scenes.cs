@@ -40,6 +40,10 @@ namespace Start
             }
             else if (name == "Challenge") ChallengeScene(StageScene(GameType.Challenge, false));
             else if (name == "ChallengeTu") TutorialScene(StageScene(GameType.Normal, false, true));
+            else if (name == "Collection") CollectionScene(StageScene(GameType.Collection, false, true));
+            else if (name == "Credit") CreditScene(StageScene(GameType.Bowling, false));
+            else if (name == "stageEnding") EndingScene();
+            else if (name == "challengeEnding") EpilogueScene();
         }
 
         // ---- the first scene ------------------------------------------------------------------------------------
@@ -300,6 +304,68 @@ namespace Start
             if (gameType == GameType.Challenge) foreach (float pos in new[] { 1f, 3f, 5f }) maker.trackList.Add(new TrackInfo { pos = pos });
             foreach (Component c in new Component[] { stage, maker, items, camera, player, thunder, field.transform, effects.transform }) Engine.Activate(c.gameObject);
             return stage;
+        }
+
+        // ---- Collection, the endings and the credits ------------------------------------------------------------
+
+        // The medal chain: the blocks in MedalType order in a row up to the boss; the start ball drops on the first
+        // block, a block knocked free is pushed on to the next, and the last one into the boss.
+        static void CollectionScene(StageManager stage)
+        {
+            CollectionBoss boss = Make("CollectionBoss", null, typeof(CollectionBoss), typeof(AudioSource)).GetComponent<CollectionBoss>();
+            Body(boss.gameObject, typeof(BoxCollider));
+            GameObject blocks = Make("Blocks");
+            boss.blockInfoList = Enumerable.Range(0, (int)MedalType.MAX).Select(i =>
+            {
+                BlockAnimal block = Make<BlockAnimal>("block_" + (MedalType)i, blocks.transform);
+                Body(block.gameObject, typeof(BoxCollider));
+                block.transform.position = Step(i);
+                return new BlockAnimalInfo { block = block };
+            }).ToArray();
+            // the start ball is a block itself: the first block falls only to another block
+            boss.startBall = Make("startBall", null, typeof(BlockAnimal));
+            Body(boss.startBall, typeof(SphereCollider));
+            boss.startBall.transform.position = new Vector3(-0.9f, 41.5f, 0);
+            boss.transform.position = Step((int)MedalType.MAX);
+            Fill(boss);
+            Animation clip = Define.mainCamera.gameObject.AddComponent<Animation>();
+            clip.playAutomatically = false;
+            clip.AddClip(new AnimationClip { length = 5 }, "Collection");
+            HelpBox help = Help("helpCollection", null, "Your medals line up: knock the first one over!", true);
+            foreach (GameObject go in new[] { blocks, boss.gameObject, boss.startBall, help.gameObject }) Engine.Activate(go);
+        }
+
+        static Vector3 Step(int i) { return new Vector3(1.2f * i, 40, 0); }
+
+        // After the last stage: the two pictures, day and night, and the devil with his button to Collection.
+        static void EndingScene()
+        {
+            Ending ending = Fill(Make<Ending>("Ending"));
+            Devil devil = Make<Devil>("Devil", null);
+            devil.gameObject.AddComponent<AudioSource>();
+            devil.gameObject.AddComponent<MeshRenderer>();
+            Fill(devil);
+            Parts(devil.button, "text");
+            foreach (Component c in new Component[] { ending, devil }) Engine.Activate(c.gameObject);
+        }
+
+        // After the medal chain: the rabbit flip-book and Back.
+        static void EpilogueScene()
+        {
+            Epilogue epilogue = Make<Epilogue>("Epilogue", null);
+            epilogue.gameObject.AddComponent<SpriteManager2>();
+            epilogue.gameObject.AddComponent<AudioSource>();
+            Engine.Activate(Fill(epilogue).gameObject);
+        }
+
+        // The staff credits, played as a Bowling stage; its close button waits in the root shown at the end.
+        static void CreditScene(StageManager stage)
+        {
+            CreditStage credit = Make<CreditStage>("CreditStage", null);
+            credit.gameObject.AddComponent<AudioSource>();
+            credit.root = Make("root", credit.transform);
+            credit.buttonClose = Part<UIButton>("buttonClose", credit.root.transform);
+            Engine.Activate(Fill(credit).gameObject);
         }
 
         // ---- Challenge ------------------------------------------------------------------------------------------

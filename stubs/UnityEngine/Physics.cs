@@ -1,6 +1,6 @@
 // Stand-in for Unity's physics, plain: a non-kinematic Rigidbody moves by its velocity, forces and gravity at each
 // fixed step; colliders are boxes (axis-aligned bounds); when two bounds meet, OnCollisionEnter reaches both sides.
-// There is no collision response: the game's handlers set what happens.
+// The only response: a moving body hands its speed to a free body it meets; the game's handlers set the rest.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -219,9 +219,19 @@ namespace UnityEngine
                     Vector3 va = ra ? ra.velocity : Vector3.zero, vb = rb ? rb.velocity : Vector3.zero;
                     Send(a, b, point, normal, va - vb);
                     Send(b, a, point, -normal, vb - va);
+                    Push(ra, rb, bb.center - ba.center);
+                    Push(rb, ra, ba.center - bb.center);
                 }
             touching.Clear();
             touching.UnionWith(now);
+        }
+
+        // The only response: a moving body hands its speed to a free body it meets, along the line between them.
+        static void Push(Rigidbody mover, Rigidbody body, Vector3 direction)
+        {
+            if (!mover || !body || body.isKinematic || (body.constraints & RigidbodyConstraints.FreezePosition) != 0) return;
+            if (mover.velocity.sqrMagnitude <= body.velocity.sqrMagnitude) return;
+            body.velocity = direction.normalized * mover.velocity.magnitude;
         }
 
         static void Send(Collider self, Collider other, Vector3 point, Vector3 normal, Vector3 relative)
