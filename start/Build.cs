@@ -24,12 +24,6 @@ namespace Start
         {
             return Make(name, parent, typeof(T)).GetComponent<T>();
         }
-        // A named child with a component, as the code finds it by name.
-        public static T Child<T>(Component parent, string name) where T : Component
-        {
-            Transform found = parent.transform.FindChild(name);
-            return found ? (found.GetComponent<T>() ?? found.gameObject.AddComponent<T>()) : Part<T>(name, parent.transform);
-        }
         // A UI part or sprite: the component with a renderer, as EZ GUI's have.
         public static T Part<T>(string name, Transform parent) where T : Component
         {

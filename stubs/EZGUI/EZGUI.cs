@@ -173,9 +173,7 @@ public class AutoSpriteControlBase : AutoSpriteBase, IUIObject
     protected EZValueChangedDelegate changeDelegate;
     protected EZInputDelegate inputDelegate;
     public void SetValueChangedDelegate(EZValueChangedDelegate del) { changeDelegate = del; }
-    public void AddValueChangedDelegate(EZValueChangedDelegate del) { changeDelegate += del; }
     public void SetInputDelegate(EZInputDelegate del) { inputDelegate = del; }
-    public void AddInputDelegate(EZInputDelegate del) { inputDelegate += del; }
 
     internal virtual void Input(POINTER_INFO.INPUT_EVENT evt)
     {

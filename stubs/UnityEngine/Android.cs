@@ -6,7 +6,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public class AndroidJavaObject : IDisposable
+    public class AndroidJavaObject
     {
         protected Type javaClass;
         protected object instance;
@@ -62,7 +62,6 @@ namespace UnityEngine
             object value = f != null ? f.GetValue(null) : javaClass.GetProperty(fieldName, BindingFlags.Public | BindingFlags.Static).GetValue(null);
             return Convert<T>(value);
         }
-        public void Dispose() { }
     }
 
     public class AndroidJavaClass : AndroidJavaObject

@@ -14,10 +14,6 @@ namespace UnityEngine
     {
         public float time;
         public string functionName;
-        public string stringParameter;
-        public float floatParameter;
-        public int intParameter;
-        public Object objectReferenceParameter;
         // The argument the method takes: an enum or int parameter, a float, a string or an object.
         public object argument;
     }
@@ -39,7 +35,6 @@ namespace UnityEngine
         public bool enabled;
         public WrapMode wrapMode;
         public float length { get { return clip.length; } }
-        public float normalizedTime { get { return length > 0 ? time / length : 0; } set { time = value * length; } }
 
         internal void Advance(float dt)
         {
@@ -73,7 +68,6 @@ namespace UnityEngine
         public void AddClip(AnimationClip c, string name) { c.name = name; State(c); if (clip == null) clip = c; }
         public AnimationState this[string name] { get { if (clip != null) State(clip); return states.FirstOrDefault(s => s.name == name); } }
         public IEnumerator GetEnumerator() { if (clip != null) State(clip); return states.ToList().GetEnumerator(); }
-        public int GetClipCount() { return states.Count; }
 
         void Start() { if (playAutomatically && clip != null) Play(); }
         public bool Play() { return clip != null && Play(clip.name); }
@@ -86,12 +80,10 @@ namespace UnityEngine
             if (!Engine.Animations.Contains(this)) Engine.Animations.Add(this);
             return true;
         }
-        public void CrossFade(string name) { Play(name); }
         public void Stop() { foreach (AnimationState s in states) { s.enabled = false; s.time = 0; } }
         public void Stop(string name) { AnimationState s = this[name]; if (s != null) { s.enabled = false; s.time = 0; } }
         public void Sample() { }
         public bool isPlaying { get { return states.Any(s => s.enabled); } }
-        public bool IsPlaying(string name) { AnimationState s = this[name]; return s != null && s.enabled; }
 
         internal void Tick(float dt)
         {
@@ -114,11 +106,6 @@ namespace UnityEngine
         public AnimationCurve() { }
         public AnimationCurve(params Keyframe[] keys) { this.keys = keys.OrderBy(k => k.time).ToArray(); }
         public int length { get { return keys.Length; } }
-        public int AddKey(float time, float value)
-        {
-            keys = keys.Concat(new[] { new Keyframe(time, value) }).OrderBy(k => k.time).ToArray();
-            return Array.FindIndex(keys, k => k.time == time);
-        }
         public float Evaluate(float time)
         {
             if (keys.Length == 0) return 0;

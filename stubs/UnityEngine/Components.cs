@@ -32,8 +32,6 @@ namespace UnityEngine
             pixels = new Color[width * height];
         }
         public void SetPixel(int x, int y, Color c) { pixels[y * width + x] = c; }
-        public Color GetPixel(int x, int y) { return pixels[y * width + x]; }
-        public void Apply() { }
         public byte[] EncodeToPNG() { return new byte[0]; }
     }
 
@@ -57,9 +55,7 @@ namespace UnityEngine
         public Material(Shader shader) { this.shader = shader; }
         public Material(Material source) { mainTexture = source.mainTexture; color = source.color; renderQueue = source.renderQueue; shader = source.shader; }
         public void SetColor(string property, Color c) { if (property == "_Color") color = c; properties[property] = c; }
-        public Color GetColor(string property) { return property == "_Color" ? color : properties.TryGetValue(property, out object v) ? (Color)v : Color.white; }
         public void SetFloat(string property, float v) { properties[property] = v; }
-        public void SetTexture(string property, Texture t) { if (property == "_MainTex") mainTexture = t; properties[property] = t; }
         public Vector2 mainTextureOffset { get { return GetTextureOffset("_MainTex"); } set { SetTextureOffset("_MainTex", value); } }
         public Vector2 GetTextureOffset(string property) { return properties.TryGetValue(property + "_Offset", out object v) ? (Vector2)v : Vector2.zero; }
         public void SetTextureOffset(string property, Vector2 offset) { properties[property + "_Offset"] = offset; }
@@ -72,13 +68,10 @@ namespace UnityEngine
         public Material material { get { return materialList[0]; } set { materialList[0] = value; } }
         public Material sharedMaterial { get { return materialList[0]; } set { materialList[0] = value; } }
         public Material[] materials { get { return materialList; } set { materialList = value; } }
-        public Material[] sharedMaterials { get { return materialList; } set { materialList = value; } }
-        public bool isVisible { get { return enabled && gameObject.activeSelf; } }
     }
     public class MeshRenderer : Renderer { }
     public class TrailRenderer : Renderer { public float time; }
 
-    public enum CameraClearFlags { Skybox = 1, Color = 2, Depth = 3, Nothing = 4 }
 
     public class Camera : Behaviour
     {
@@ -102,23 +95,12 @@ namespace UnityEngine
             Vector3 p = new Vector3((v.x - 0.5f) * 2 * halfHeight * aspect, (v.y - 0.5f) * 2 * halfHeight, v.z);
             return transform.position + transform.rotation * p;
         }
-        public Vector3 WorldToScreenPoint(Vector3 world)
-        {
-            Vector3 v = WorldToViewportPoint(world);
-            return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z);
-        }
         public Vector3 ScreenToWorldPoint(Vector3 s) { return ViewportToWorldPoint(new Vector3(s.x / Screen.width, s.y / Screen.height, s.z)); }
-        public Ray ScreenPointToRay(Vector3 s)
-        {
-            Vector3 far = ScreenToWorldPoint(new Vector3(s.x, s.y, 1));
-            return orthographic ? new Ray(far - transform.forward, transform.forward) : new Ray(transform.position, far - transform.position);
-        }
         public Color backgroundColor;
         public RenderTexture targetTexture;
         public int cullingMask = -1;
         public float orthographicSize = 5f, fieldOfView = 60f, depth, nearClipPlane = 0.3f, farClipPlane = 1000f;
         public bool orthographic;
-        public CameraClearFlags clearFlags;
         // No renderer: a render draws nothing.
         public void Render() { }
     }

@@ -95,7 +95,7 @@ namespace UnityEngine
             foreach (KeyValuePair<string, float[]> inv in mb.invokes.ToArray())
             {
                 if (inv.Value[0] > Time.time || !mb.invokes.Contains(inv)) continue;
-                if (inv.Value[1] < 0) mb.invokes.Remove(inv); else inv.Value[0] += Math.Max(inv.Value[1], FrameTime);
+                mb.invokes.Remove(inv);
                 Invoke(mb, inv.Key, null);
             }
         }
@@ -309,8 +309,6 @@ namespace UnityEngine
         public static int frameCount { get; private set; }
         public static float fixedDeltaTime = 0.02f;
         public static float fixedTime { get; internal set; }
-        public static float timeSinceLevelLoad { get { return time; } }
-        public static float smoothDeltaTime { get { return deltaTime; } }
 
         internal static void Reset()
         {
@@ -338,9 +336,6 @@ namespace UnityEngine
         public static void LogException(Exception e) { Engine.LogException(e); }
         public static void DrawLine(Vector3 a, Vector3 b) { }
         public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
-        public static void DrawRay(Vector3 a, Vector3 d, Color c) { }
-        public static void Break() { }
-        public static bool isDebugBuild { get { return true; } }
     }
 
     public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
@@ -350,24 +345,19 @@ namespace UnityEngine
     {
         public bool isDone { get; internal set; }
         public float progress { get { return isDone ? 1f : 0f; } }
-        public bool allowSceneActivation = true;
     }
 
     public static class Application
     {
         public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-        public static bool isEditor { get { return false; } }
         public static bool isPlaying { get { return true; } }
         public static SystemLanguage systemLanguage = SystemLanguage.English;
         public static string loadedLevelName { get; internal set; }
         public static int loadedLevel { get; internal set; }
         public static int targetFrameRate = 60;
-        public static bool runInBackground;
-        public static bool isLoadingLevel { get { return false; } }
 
         // The folder of the run: set by the host before the first scene.
         public static string persistentDataPath = Path.Combine(Path.GetTempPath(), "evvetia");
-        public static string dataPath { get { return persistentDataPath; } }
 
         public static void LoadLevel(string name) { Engine.AtEndOfFrame(() => Engine.LoadScene(name)); }
         public static AsyncOperation LoadLevelAsync(string name)
@@ -377,7 +367,6 @@ namespace UnityEngine
             return op;
         }
         public static void Quit() { Debug.Log("Application.Quit"); Engine.QuitRequested = true; }
-        public static void OpenURL(string url) { Debug.Log("Application.OpenURL " + url); }
         // No renderer: the screenshot is noted, no file is written.
         public static void CaptureScreenshot(string fileName) { Debug.Log("Application.CaptureScreenshot " + fileName); }
     }

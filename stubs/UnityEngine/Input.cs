@@ -5,11 +5,9 @@ namespace UnityEngine
 {
     public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32, C = 99, F = 102, S = 115, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276, Menu = 319 }
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-    public enum DeviceOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, FaceUp, FaceDown }
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position, deltaPosition;
         public TouchPhase phase;
         public int tapCount;
@@ -17,7 +15,7 @@ namespace UnityEngine
 
     public static class Input
     {
-        static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> down = new HashSet<KeyCode>();
         static int stampFrame = -1;
         static bool touching, touchBegan, touchEnded;
         public static Vector3 acceleration;
@@ -26,22 +24,21 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            held.Clear(); down.Clear(); up.Clear();
+            down.Clear();
             touching = touchBegan = touchEnded = false;
             acceleration = Vector3.zero; mousePosition = Vector3.zero;
         }
 
-        // Down and up last one frame: the frame after the host set them.
+        // A pressed key and a touch's start and end last one frame: the frame after the host set them.
         static void Age()
         {
             if (stampFrame == Time.frameCount) return;
-            if (stampFrame >= 0 && Time.frameCount > stampFrame + 1) { down.Clear(); up.Clear(); touchBegan = touchEnded = false; }
+            if (stampFrame >= 0 && Time.frameCount > stampFrame + 1) { down.Clear(); touchBegan = touchEnded = false; }
         }
         static void Stamp() { stampFrame = Time.frameCount; }
 
         // The host's calls.
-        public static void PressKey(KeyCode key) { Age(); down.Add(key); up.Add(key); Stamp(); }
-        public static void HoldKey(KeyCode key, bool hold) { Age(); if (hold) { held.Add(key); down.Add(key); } else { held.Remove(key); up.Add(key); } Stamp(); }
+        public static void PressKey(KeyCode key) { Age(); down.Add(key); Stamp(); }
         public static void SetTouch(bool touch, Vector2 position)
         {
             Age();
@@ -52,13 +49,9 @@ namespace UnityEngine
             Stamp();
         }
 
-        public static bool GetKey(KeyCode key) { Age(); return held.Contains(key); }
+        public static bool GetKey(KeyCode key) { Age(); return down.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { Age(); return down.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { Age(); return up.Contains(key); }
-        public static bool anyKeyDown { get { Age(); return down.Count > 0 || touchBegan; } }
-        public static bool GetMouseButton(int button) { Age(); return button == 0 && touching; }
         public static bool GetMouseButtonDown(int button) { Age(); return button == 0 && touchBegan; }
-        public static bool GetMouseButtonUp(int button) { Age(); return button == 0 && touchEnded; }
         public static int touchCount { get { Age(); return touching || touchEnded ? 1 : 0; } }
         public static Touch GetTouch(int index)
         {
@@ -73,9 +66,6 @@ namespace UnityEngine
         public static int width = 480, height = 320;
         public static bool autorotateToPortrait, autorotateToPortraitUpsideDown, autorotateToLandscapeLeft = true, autorotateToLandscapeRight = true;
         public static int sleepTimeout;
-        public static ScreenOrientation orientation = ScreenOrientation.LandscapeLeft;
-        public static void SetResolution(int w, int h, bool fullscreen) { width = w; height = h; }
     }
-    public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
     public static class SleepTimeout { public const int NeverSleep = -1, SystemSetting = -2; }
 }

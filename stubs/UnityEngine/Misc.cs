@@ -21,14 +21,12 @@ namespace UnityEngine
         public int[] triangles = new int[0];
         public Color[] colors = new Color[0];
         public void Clear() { vertices = new Vector3[0]; uv = new Vector2[0]; triangles = new int[0]; colors = new Color[0]; }
-        public void RecalculateBounds() { }
         public void CombineMeshes(CombineInstance[] combine)
         {
             List<Vector3> v = new List<Vector3>();
             foreach (CombineInstance c in combine) if (c.mesh != null) foreach (Vector3 p in c.mesh.vertices) v.Add(c.transform.MultiplyPoint3x4(p));
             vertices = v.ToArray();
         }
-        public void RecalculateNormals() { }
     }
     public struct CombineInstance { public Mesh mesh; public Matrix4x4 transform; public int subMeshIndex; }
     public class MeshFilter : Component { public Mesh mesh = new Mesh(); public Mesh sharedMesh; }
@@ -51,7 +49,6 @@ namespace UnityEngine
         public static int vibrations;
         public static void Vibrate() { vibrations++; }
     }
-    public static class Handheld { public static void Vibrate() { iPhoneUtils.Vibrate(); } }
 
     public static class iPhoneKeyboard
     {

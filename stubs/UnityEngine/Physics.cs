@@ -84,13 +84,11 @@ namespace UnityEngine
         public float mass = 1f, drag, angularDrag = 0.05f, maxAngularVelocity = 7f;
         public RigidbodyConstraints constraints;
         Vector3 force, torque;
-        bool sleeping;
 
         public void AddForce(Vector3 f) { AddForce(f, ForceMode.Force); }
         public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
         public void AddForce(Vector3 f, ForceMode mode)
         {
-            sleeping = false;
             if (mode == ForceMode.Force) force += f / mass;
             else if (mode == ForceMode.Acceleration) force += f;
             else if (mode == ForceMode.Impulse) velocity += f / mass;
@@ -99,24 +97,14 @@ namespace UnityEngine
         public void AddTorque(Vector3 t) { AddTorque(t, ForceMode.Force); }
         public void AddTorque(Vector3 t, ForceMode mode)
         {
-            sleeping = false;
             if (mode == ForceMode.Force || mode == ForceMode.Acceleration) torque += t / (mode == ForceMode.Force ? mass : 1);
             else angularVelocity += t / (mode == ForceMode.Impulse ? mass : 1);
         }
-        public void AddExplosionForce(float power, Vector3 at, float radius)
-        {
-            Vector3 d = transform.position - at;
-            if (d.magnitude < radius) AddForce(d.normalized * power * (1 - d.magnitude / radius), ForceMode.Impulse);
-        }
-        public void MovePosition(Vector3 p) { transform.position = p; }
-        public void MoveRotation(Quaternion r) { transform.rotation = r; }
-        public bool IsSleeping() { return sleeping || (!isKinematic && velocity.sqrMagnitude < 1e-4f && angularVelocity.sqrMagnitude < 1e-4f && force == Vector3.zero); }
-        public void Sleep() { sleeping = true; velocity = angularVelocity = Vector3.zero; }
-        public void WakeUp() { sleeping = false; }
+        public bool IsSleeping() { return (!isKinematic && velocity.sqrMagnitude < 1e-4f && angularVelocity.sqrMagnitude < 1e-4f && force == Vector3.zero); }
 
         internal void Step(float dt)
         {
-            if (isKinematic || sleeping) { force = torque = Vector3.zero; return; }
+            if (isKinematic) { force = torque = Vector3.zero; return; }
             if (useGravity) velocity += Physics.gravity * dt;
             velocity += force * dt;
             angularVelocity += torque * dt;
@@ -181,7 +169,6 @@ namespace UnityEngine
             int i = Array.IndexOf(names, name);
             return i >= 0 ? i : Layers.TryGetValue(name, out int l) ? l : -1;
         }
-        public static string LayerToName(int layer) { return layer < names.Length ? names[layer] : Layers.FirstOrDefault(p => p.Value == layer).Key ?? ""; }
     }
 
     public static class Physics

@@ -17,7 +17,6 @@ public class Player : MonoBehaviour
 	public AudioClip sound_resultS;
 	public AudioClip sound_resultF;
 	public AudioClip sound_resultStar;
-	public AudioClip sound_throw;
 	
 	public float powerShot_Force = 3000f;
 	public float powerChargeTime = 1.0f;
@@ -190,10 +189,6 @@ public class Player : MonoBehaviour
 		
 		m_Wave_x.Setup(0.3f, 0.01f, 3, Random.value * 100);
 		m_Wave_y.Setup(0.3f, 0.01f, 3, Random.value * 100);
-		if (Define.audioEnable)
-		{
-			AudioSource.PlayClipAtPoint(sound_throw, Vector3.zero);
-		}
 	}
 	
 	// the throw flies on; what its path meets is hit
