@@ -35,7 +35,7 @@ namespace Start
             int seen = 0;
             foreach (AutoSpriteControlBase c in UnityEngine.Object.FindObjectsOfType<AutoSpriteControlBase>())
                 if (c.name == target && c.transform.position.magnitude < 1000f && ++seen == index) return c.gameObject;
-            return GameObject.Find(name);
+            return null;
         }
 
         static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
@@ -71,6 +71,7 @@ namespace Start
                 case "show":
                     Console.WriteLine("scene " + Application.loadedLevelName);
                     foreach (string s in UIManager.Screen()) Console.WriteLine("  " + s);
+                    foreach (Item item in Define.itemList) Console.WriteLine("  item " + item.type + ": " + item.state);
                     foreach (string s in com.unity3d.player.UnityPlayer.currentActivity.textEntries.Values) Console.WriteLine("  system text: " + s.Trim(' ', '_'));
                     break;
                 case "quit": return false;

@@ -36,6 +36,7 @@ namespace Start
             {
                 string[] bookAndStage = name.Substring(1).Split('_');
                 StageScene(PlayedAs(ChapterStages[int.Parse(bookAndStage[1]) - 1]), name == "s0_1");
+                Define.itemMaker.itemInfo = new[] { ItemType.eBoom, ItemType.eShield, ItemType.eLife, ItemType.eTimeStop }.Select(t => new ItemInfo { type = t }).ToArray();
                 StageHelps(int.Parse(bookAndStage[0]), int.Parse(bookAndStage[1]));
             }
             else if (name == "Challenge") ChallengeScene(StageScene(GameType.Challenge, false));
@@ -65,6 +66,10 @@ namespace Start
                 "objListItem_Category", "objListItem_Skill", "objListItem_Item", "objListItem_Throw" })
                 typeof(V3Manager).GetField(item).SetValue(manager, Engine.Prefab(ListItem(item)));
             Fill(manager);
+            // the HUD's counters and buttons inside the windows the game shows and hides
+            Under(manager.cherryWindow, manager.cherryCount, manager.cherryButton);
+            Under(manager.cloverWindow, new Component[] { manager.cloverCount, manager.cloverTimer, manager.cloverButton }.Concat(manager.clover_Icon).ToArray());
+            Under(manager.levelGauge, manager.levelCountText, manager.levelPersText);
             Parts(manager.cherryButton, "text");
             Parts(manager.cloverButton, "text");
             // the HUD's invite button, wired to V3Manager as the scene wires it
@@ -86,8 +91,12 @@ namespace Start
                 view.objListNextItem = PageRow();
             });
             Parts(recommend, "windowBack");
-            ViewRankingUp rankingUp = View<ViewRankingUp>(root);
-            foreach (Component user in new Component[] { rankingUp.userA, rankingUp.userB }) Parts(user, "name", "photo", "photo front", "rabbit", "score");
+            ViewRankingUp rankingUp = View<ViewRankingUp>(root, null, typeof(AudioSource));
+            foreach (Component user in new Component[] { rankingUp.userA, rankingUp.userB })
+            {
+                user.gameObject.AddComponent<ItemPhotoLoader>();
+                Parts(user, "name", "photo", "photo front", "rabbit", "score");
+            }
             Parts(rankingUp.buttonMessage, "text");
             View<ViewRankingWeek>(root, week =>
             {
@@ -120,7 +129,8 @@ namespace Start
             upgrade.rocket_moveTime = new[] { 1f, 2f, 3f, 4f, 5f };
             upgrade.item_frequency = new[] { 1f, 1.5f, 2f, 2.5f, 3f };
             View<ViewLevelUp>(root);
-            View<ViewGameUI>(root);
+            ViewGameUI gameUI = View<ViewGameUI>(root);
+            Under(gameUI.buttonThunder, gameUI.textThunderNumber);
             View<V3ScreenEffect>(root, null, typeof(PackedSprite));
 
             GameObject plugin = Make("HSPUnityPluginController", null, typeof(HSPUnityPluginController));
@@ -147,6 +157,12 @@ namespace Start
             throwObj.upgrade_power = new[] { 1, 2, 3, 4, 5 };
             throwObj.upgrade_callTime = type == ThrowType.eTutorial ? new[] { 0, 0, 0, 0, 0 } : new[] { 10, 9, 8, 7, 6 };
             return Engine.Prefab(Fill(throwObj));
+        }
+
+        // Parts moved under the window or button that shows and hides them.
+        static void Under(Component window, params Component[] parts)
+        {
+            foreach (Component part in parts) part.transform.parent = window.transform;
         }
 
         // A view of the persistent root, its art and parts blank.
@@ -226,6 +242,14 @@ namespace Start
 
         public const float StageTime = 30f;
 
+        // The kinds of animals the stages and the Challenge bring, and a stage's timeline of them: a predator comes
+        // close behind its prey on the same track.
+        static readonly AnimalType[] Kinds = { AnimalType.eRabbit1, AnimalType.eSheep1, AnimalType.eWolf, AnimalType.eLion, AnimalType.eTiger,
+            AnimalType.eTurtle, AnimalType.eRhino, AnimalType.eGiraffe1 };
+        static readonly (float time, int track, AnimalType kind)[] Timeline = {
+            (1, 2, AnimalType.eRabbit1), (3, 2, AnimalType.eLion), (5, 1, AnimalType.eSheep1), (7, 1, AnimalType.eWolf),
+            (10, 3, AnimalType.eTurtle), (13, 2, AnimalType.eRhino), (16, 1, AnimalType.eGiraffe1), (19, 3, AnimalType.eTiger) };
+
         // One layout for every stage of a type: the field seen from the thrower, three tracks to the wall at x = 9.
         // The first stage teaches: its animals come one by one on the middle track, straight ahead of the thrower.
         static StageManager StageScene(GameType gameType, bool firstStage, bool tutorial = false)
@@ -244,10 +268,12 @@ namespace Start
             AnimalsMaker maker = Make<AnimalsMaker>("AnimalsMaker");
             AnimationClip clock = new AnimationClip { name = "stage", length = stage.gameType == GameType.Apple ? AppleTime : StageTime };
             for (int i = 0; i < (stage.gameType == GameType.Normal && !tutorial ? 8 : 0); i++)
-                clock.AddEvent(new AnimationEvent { time = 1 + i * 3, functionName = "AddEvent_" + (firstStage ? 2 : i % 3 + 1), argument = AnimalType.eRabbit1 });
+                clock.AddEvent(firstStage ? new AnimationEvent { time = 1 + i * 3, functionName = "AddEvent_2", argument = AnimalType.eRabbit1 }
+                    : new AnimationEvent { time = Timeline[i].time, functionName = "AddEvent_" + Timeline[i].track, argument = Timeline[i].kind });
             Animation animation = maker.gameObject.AddComponent<Animation>();
             animation.AddClip(clock, "stage");
-            maker.animalList.Add(new AnimalInfo { animal = AnimalPrefab(AnimalType.eRabbit1), appearMaxNum = firstStage || tutorial ? 0 : 2 });
+            foreach (AnimalType kind in firstStage || tutorial ? new[] { AnimalType.eRabbit1 } : Kinds)
+                maker.animalList.Add(new AnimalInfo { animal = AnimalPrefab(kind), appearMaxNum = firstStage || tutorial ? 0 : 1, appearEndTime = StageTime - 10 });
             foreach (float pos in new[] { 2f, 4f, 6f }) maker.trackList.Add(new TrackInfo { pos = pos });
             maker.delayAnimationTimer = 4;
 
@@ -255,7 +281,8 @@ namespace Start
             items.gameObject.AddComponent<SpriteManager2>();
             Camera camera = Make<Camera>("Main Camera");
             camera.gameObject.tag = "MainCamera";
-            camera.transform.position = new Vector3(0, 2, -12);
+            // the Challenge holds its camera low (ChallengeManager): it stands back to see the UFOs over the tracks
+            camera.transform.position = gameType == GameType.Challenge ? new Vector3(0, -1, -20) : new Vector3(0, 2, -12);
             camera.gameObject.AddComponent<CameraManager>();
 
             Player player = Make<Player>("Player");
@@ -376,7 +403,7 @@ namespace Start
             ChallengeManager challenge = Make<ChallengeManager>("ChallengeManager", null);
             challenge.gameObject.AddComponent<SpriteManager2>();
             challenge.gameObject.AddComponent<AudioSource>();
-            challenge.animals = new[] { new ChallengeAnimalInfo { animal = AnimalPrefab(AnimalType.eRabbit1), makeAmount = 3 } };
+            challenge.animals = Kinds.Select(kind => new ChallengeAnimalInfo { animal = AnimalPrefab(kind), makeAmount = kind == AnimalType.eRabbit1 ? 3 : 1 }).ToArray();
             challenge.levelCurves = new[] {
                 new ChallengeRandMakeInfo { animalMaxNum = 3, eventAnimalNum = 5, speedUpTime_1 = 10, speedUpAnimal_1 = 0.5f, speedUpScroll_1 = 0.2f,
                     speedUpTime_2 = 20, speedUpAnimal_2 = 1, speedUpScroll_2 = 0.4f,
@@ -399,8 +426,9 @@ namespace Start
             Fill(challenge);
 
             MakeHelp_Challenge help = Make<MakeHelp_Challenge>("MakeHelp_Challenge");
-            help.gameObj_Rocket = Help("helpRocket", help.transform, "Hit the rocket to fly ahead!", false).gameObject;
-            help.gameObj_UFO = Help("helpUFO", help.transform, "Hit the UFO: its beam catches the animals.", false).gameObject;
+            // the helps stand apart: MakeHelp_Challenge destroys itself in the frame it shows the second
+            help.gameObj_Rocket = Help("helpRocket", null, "Hit the rocket to fly ahead!", false).gameObject;
+            help.gameObj_UFO = Help("helpUFO", null, "Hit the UFO: its beam catches the animals.", false).gameObject;
             foreach (Component c in new Component[] { challenge, help }) Engine.Activate(c.gameObject);
         }
 
@@ -514,6 +542,9 @@ namespace Start
             Animal animal = Make<Animal>("animal_" + type);
             animal.type = type;
             animal.speed = 1.5f;
+            // a big animal's target, which the Challenge makes big
+            if (new[] { AnimalType.eLion, AnimalType.eTiger, AnimalType.eRhino, AnimalType.eGiraffe1 }.Contains(type))
+                Make("target", animal.transform, typeof(Target), typeof(BoxCollider), typeof(MeshRenderer));
             Body(animal.gameObject, typeof(MeshCollider));
             return Engine.Prefab(Fill(animal));
         }
@@ -532,7 +563,7 @@ namespace Start
             menu.menuBGMAudio = Engine.Prefab(Make("menuBGMAudio", null, typeof(AudioSource)));
             menu.menuBGMAudio.tag = "BGM";
             Fill(menu);
-            foreach (UIButton button in new[] { menu.buttonPlay, menu.buttonChallenge, menu.buttonCollection, menu.buttonOption, menu.buttonExit, menu.buttonCredits })
+            foreach (UIButton button in new[] { menu.buttonPlay, menu.buttonChallenge, menu.buttonCollection, menu.buttonOption, menu.buttonUpgrade, menu.buttonExit, menu.buttonCredits })
                 Parts(button, "text");
 
             BookSelect book = Make<BookSelect>("BookSelect");

@@ -369,9 +369,9 @@ public class AnimatePosition : EZAnimation
     public static AnimatePosition Do(GameObject sub, ANIM_MODE mode, Vector3 begin, Vector3 dest, Interpolator interp, float dur, float delay, CompletionDelegate startDel, CompletionDelegate del)
     {
         AnimatePosition anim = new AnimatePosition { subject = sub, running = true };
-        Vector3 from = mode == ANIM_MODE.FromTo ? begin : sub.transform.localPosition;
+        Vector3 from = mode == ANIM_MODE.To ? sub.transform.localPosition : begin;
         Vector3 to = mode == ANIM_MODE.By ? from + dest : dest;
-        if (mode == ANIM_MODE.FromTo) sub.transform.localPosition = begin;
+        if (mode != ANIM_MODE.To) sub.transform.localPosition = begin;
         if (interp == null) interp = linear;
         float startTime = Time.realtimeSinceStartup + delay;
         UIManager.After(delay, () => { if (startDel != null) startDel(anim); });

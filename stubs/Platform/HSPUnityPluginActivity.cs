@@ -21,14 +21,17 @@ namespace com.drametor.hsp.unityPlugin
         public string mid { get; set; }
         public string displayName { get; set; }
         public long memberNo { get; set; } = -1;
-        public double weeklyScore { get; set; }
-        public double lastWeekScore { get; set; }
+        // No score that week: left out of that week's ranking.
+        public double? weeklyScore { get; set; }
+        public double? lastWeekScore { get; set; }
     }
 
     public class PlatformSettings
     {
         public long memberNo { get; set; } = 1;
         public string nickname { get; set; } = "";
+        // LINE refuses the app-link messages.
+        public bool lineRefuses { get; set; }
         public List<PlatformFriend> friends { get; set; } = new List<PlatformFriend>();
         // The store's catalog: the item a product delivers.
         public Dictionary<string, string> products { get; set; } = new Dictionary<string, string>();
@@ -46,7 +49,7 @@ namespace com.drametor.hsp.unityPlugin
         public static bool PaymentApproved;
         // Set by a test: the platform's servers can't be reached, so a login times out.
         public static bool Unreachable;
-        // Set by a test: LINE refuses the app-link messages.
+        // LINE refuses the app-link messages: from the settings, or set by a test.
         public static bool LineRefuses;
 
         // What the platform was handed.
@@ -80,7 +83,8 @@ namespace com.drametor.hsp.unityPlugin
         public static void Reset()
         {
             Settings = File.Exists(SettingsPath) ? JsonSerializer.Deserialize<PlatformSettings>(File.ReadAllText(SettingsPath)) : new PlatformSettings();
-            PaymentApproved = Unreachable = LineRefuses = lineAuthorized = facebookLoggedIn = twitterLoggedIn = false;
+            LineRefuses = Settings.lineRefuses;
+            PaymentApproved = Unreachable = lineAuthorized = facebookLoggedIn = twitterLoggedIn = false;
             Calls.Clear(); SentMessages.Clear(); objects.Clear(); configuration.Clear(); myScores.Clear(); messages.Clear();
             pendingItems.Clear(); sentProposals.Clear(); gameMates.Clear(); following.Clear(); blocking.Clear(); achieved.Clear();
             state = 0; currentView = -1; callbackObject = null;
@@ -423,8 +427,8 @@ namespace com.drametor.hsp.unityPlugin
         // The friends who play and I, best first, this week or last week.
         static List<KeyValuePair<long, double>> Board(int factor, bool previous)
         {
-            List<KeyValuePair<long, double>> board = Settings.friends.Where(f => f.memberNo >= 0)
-                .Select(f => new KeyValuePair<long, double>(f.memberNo, previous ? f.lastWeekScore : f.weeklyScore)).ToList();
+            List<KeyValuePair<long, double>> board = Settings.friends.Where(f => f.memberNo >= 0 && (previous ? f.lastWeekScore : f.weeklyScore) != null)
+                .Select(f => new KeyValuePair<long, double>(f.memberNo, (previous ? f.lastWeekScore : f.weeklyScore).Value)).ToList();
             double mine;
             if (!previous && myScores.TryGetValue(factor, out mine)) board.Add(new KeyValuePair<long, double>(Settings.memberNo, mine));
             return board.OrderByDescending(p => p.Value).ToList();
@@ -516,6 +520,7 @@ namespace com.drametor.hsp.unityPlugin
         public static void hsp_message_sendPushNotification(long memberNo, string message, string[] keys, string[] values, int handlerNum)
         {
             SentMessages.Add(Record("Push", message, "ReceiverMemberNo", memberNo));
+            Done("hsp_message_sendPushNotification_onPushNotificationSend", handlerNum);
             if (memberNo == Settings.memberNo)
                 Answer("hsp_message_addPushNotificationReceiveListener_onPushNotificationReceive", SentMessages.Count, 1, message);
         }

@@ -286,17 +286,18 @@ namespace UnityEngine
         }
 
         // Scene loading: objects not kept by DontDestroyOnLoad go, the builder makes the new scene,
-        // then OnLevelWasLoaded reaches every live behaviour.
+        // then OnLevelWasLoaded reaches every live behaviour (not for the first scene, as in Unity).
         public static void LoadScene(string name)
         {
             int index = Scenes.FindIndex(s => s.Key == name);
             if (index < 0) { Debug.LogError("Level '" + name + "' couldn't be loaded"); return; }
+            bool first = Application.loadedLevelName == "";
             foreach (GameObject go in Objects.ToArray())
                 if (go && go.transform.parent == null && !go.keepOnLoad) go.DestroyNow();
             Application.loadedLevelName = name;
             Application.loadedLevel = index;
             Scenes[index].Value();
-            foreach (MonoBehaviour mb in Live().ToArray()) Invoke(mb, "OnLevelWasLoaded", index);
+            if (!first) foreach (MonoBehaviour mb in Live().ToArray()) Invoke(mb, "OnLevelWasLoaded", index);
         }
     }
 

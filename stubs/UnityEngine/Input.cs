@@ -43,7 +43,7 @@ namespace UnityEngine
         {
             Age();
             if (touch && !touching) touchBegan = true;
-            if (!touch && touching) touchEnded = true;
+            if (!touch && touching) { touchEnded = true; touchBegan = false; }
             touching = touch;
             mousePosition = position;
             Stamp();

@@ -58,7 +58,7 @@ public class EconomyTests
     [Fact]
     public void ACloverPackIsBoughtWithCherries()
     {
-        Play.ToMenu();
+        ToUpgrade(10);
         Define.cloverCount = 2;
         Play.Tap("cloverButton");
         Assert.Contains("CLOVER SHOP", Play.Screen);
@@ -89,6 +89,7 @@ public class EconomyTests
     public void ACherryPurchaseIsLeftUnpaidUnlessTheTestPaysAndIsCreditedOnce()
     {
         Play.ToMenu();
+        Play.Tap("buttonPlay");
         Play.Tap("cherryButton");
         Assert.Contains("CHERRY SHOP", Play.Screen);
         TapFirstPack();

@@ -54,6 +54,8 @@ public class PlatformTests
     public void MyProfileChangesAreKeptAndPushedAndProfilesComeFromTheSettings()
     {
         HSPMyProfile.AddMyProfileChangeListener(cb.As<HSPMyProfile.HSPChangeMyProfileListener>());
+        Callbacks second = new Callbacks();
+        HSPMyProfile.AddMyProfileChangeListener(second.As<HSPMyProfile.HSPChangeMyProfileListener>());
         HSPMyProfile.LoadMyProfile(cb.As<HSPMyProfile.HSPLoadMyProfileCB>());
         Answers();
         HSPMyProfile mine = (HSPMyProfile)cb.Last("OnMyProfileLoad")[0];
@@ -62,7 +64,7 @@ public class PlatformTests
         mine.DeleteProfileImage(cb.As<HSPMyProfile.HSPDeleteProfileImageCB>());
         HSPMyProfile.LoadMyProfile(cb.As<HSPMyProfile.HSPLoadMyProfileCB>());
         Answers();
-        Assert.Equal("Neo", cb.Last("OnMyProfileNicknameChange")[0]);
+        Assert.Equal(("Neo", "Neo"), (cb.Last("OnMyProfileNicknameChange")[0], second.Last("OnMyProfileNicknameChange")[0]));
         Assert.True(cb.Result("OnDelete").IsSuccess());
         Assert.Equal("Neo", ((HSPMyProfile)cb.Last("OnMyProfileLoad")[0]).GetNickname());
 
@@ -110,6 +112,7 @@ public class PlatformTests
         Assert.Equal("hello", ((HSPMessage)cb.Last("OnMessageReceive")[0]).GetContent());
         Assert.Equal(new object[] { 10170, 7, 1001L, new byte[] { 1, 2 } }, cb.Last("OnPacketReceive"));
         Assert.Equal("come back", cb.Last("OnPushNotificationReceive")[2]);
+        Assert.True(cb.Result("OnPushNotificationSend").IsSuccess());
         HSPMessage.LoadMessagesFromMessageNo(0, 10, cb.As<HSPMessage.HSPLoadMessagesCB>());
         Answers();
         Assert.Equal(1001, ((List<HSPMessage>)cb.Last("OnMessagesLoad")[0]).Single().GetSenderMemberNo());

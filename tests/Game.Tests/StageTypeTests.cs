@@ -13,9 +13,14 @@ public class StageTypeTests
         Play.Wait(3);
         Assert.Equal(Define.stageManager.arrowCount + 1, SaveManager.GetInt("StageState0_2"));
 
+        // The last throw is waited for while it flies, then the stage is lost.
         Play.ToStage(0, 3);
         Play.Tilt(0, 1, 1);
-        for (int i = 0; i < 3; i++) { Play.Touch(); Play.Wait(2); }
+        for (int i = 0; i < 2; i++) { Play.Touch(); Play.Wait(3.5f); }
+        Play.Wait(5);
+        Play.Touch();
+        Play.Wait(0.5f);
+        Assert.Equal((StageState.ePlay, 0), (Define.stageStage, Define.stageManager.arrowCount));
         Play.Wait(5);
         Assert.Equal(StageState.eFail, Define.stageStage);
     }
@@ -65,12 +70,16 @@ public class StageTypeTests
     public void ABoomItemCaughtByAThrowBlowsUpTheAnimalsAroundTheHit()
     {
         Play.ToStage(0, 2);
-        Animal hit = Play.AnimalAt(new Vector3(0, 2, 0));
-        Animal beside = Play.AnimalAt(new Vector3(1.8f, 2, 0));
         Define.itemMaker.AddItem(ItemType.eBoom);
         Item item = Define.itemList[0];
         item.position = new Vector3(480, 320, 0);
         item.velocity = Vector3.zero;
+        Play.Touch();
+        Play.Wait(2);
+        // caught, it is held for the next throw
+        Assert.Equal((ItemState.Ready, ItemType.eBoom), (item.state, Define.itemType));
+        Animal hit = Play.AnimalAt(new Vector3(0, 2, 0));
+        Animal beside = Play.AnimalAt(new Vector3(1.8f, 2, 0));
         Play.Touch();
         Play.Wait(1);
         Assert.Equal(ItemState.UseSuccess, item.state);

@@ -13,6 +13,9 @@ public class StartTests
         Assert.True(Define.serverPass);
         Assert.Equal(("Evvetia", 1001L), (V3Manager.sMyProfile.name, V3Manager.sMyProfile.memberNo));
         Assert.Equal(5, Define.cloverCount);
+        // The cherries show with the chapters, not on the main panel.
+        Assert.DoesNotContain("cherryCount", Play.Screen);
+        Play.Tap("buttonPlay");
         Assert.Contains("text cherryCount: 10", Play.Screen);
 
         // A second run reads the save instead of writing it.

@@ -687,6 +687,7 @@ public class StageManager : MonoBehaviour, HSPRanking.HSPReportRankingCB
 		}
 
 		SaveManager.SetInt("Coin", Define.coinAllCount);
+		V3Manager.instanse.StateUpdata();
 		
 		if(Define.gameType == GameType.Challenge)
 		{

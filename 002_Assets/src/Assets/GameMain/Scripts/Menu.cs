@@ -7,6 +7,7 @@ public class Menu : MonoBehaviour {
 	public UIButton		buttonChallenge;
 	public UIButton		buttonCollection;
 	public UIButton		buttonOption;
+	public UIButton		buttonUpgrade;
 	public UIButton		buttonExit;
 	public UIButton		buttonCredits;
 	public PackedSprite	challengeLock;
@@ -28,6 +29,7 @@ public class Menu : MonoBehaviour {
 		SetButton(ref buttonChallenge, Define._Challenge, "ChallengeButton");
 		SetButton(ref buttonCollection, Define._Collection, "CollectionButton");
 		SetButton(ref buttonOption, Define._option, "OptionButton");
+		SetButton(ref buttonUpgrade, Define._upgrade, "UpgradeButton");
 		SetButton(ref buttonExit, Define._exit, "ExitButton");
 		SetButton(ref buttonCredits, Define._credits, "CreditsButton");
 		
@@ -36,6 +38,14 @@ public class Menu : MonoBehaviour {
 		if(Define.audioEnable && GameObject.FindWithTag("BGM") == null) {
 			GameObject bgm = Instantiate(menuBGMAudio, Vector3.zero, Quaternion.identity) as GameObject;
 			DontDestroyOnLoad(bgm);
+		}
+	}
+	
+	// Android's back key asks to end the game, once until the popup is answered
+	void Update () {
+		if(Input.GetKeyDown(KeyCode.Escape) && Define.bQuit_Window == false) {
+			Define.bQuit_Window = true;
+			ExitButton();
 		}
 	}
 	
@@ -96,6 +106,10 @@ public class Menu : MonoBehaviour {
 		V3Manager.instanse.Show(V3ViewState.eOption);
 	}
 	
+	void UpgradeButton() {
+		V3Manager.instanse.Show(V3ViewState.eUpgrade);
+	}
+	
 	void CreditsButton() {
 		LoadScene("Credit");
 	}
@@ -105,6 +119,7 @@ public class Menu : MonoBehaviour {
 	}
 	
 	void PopupDelegate_Quit(PopupButtonType ptr) {
+		Define.bQuit_Window = false;
 		if(ptr == PopupButtonType.eYes) {
 			Application.Quit();
 		}

@@ -1716,6 +1716,23 @@ public class HSPUnityPluginController : MonoBehaviour
         }
     }
 
+    public void hsp_message_sendPushNotification_onPushNotificationSend(string res) {
+        Debug.Log("hsp_message_sendPushNotification_onPushNotificationSend : " + res);
+        
+        int handlerNum = -1;
+        HSPUnityPlugin.GetIntValue(ref res, ref handlerNum);
+        object obj = sHandlerMap[handlerNum];
+        
+        if (obj != null && obj is HSPSendPushNotificationCB) {
+
+            int resultNum = 0;
+            HSPUnityPlugin.GetIntValue(ref res, ref resultNum);
+            HSPResult result = new HSPResult (resultNum);
+            
+            ((HSPSendPushNotificationCB)obj).OnPushNotificationSend(result);
+        }
+    }
+
     //***************************************************************************************************
     //My_Profile CallBack
     //***************************************************************************************************
@@ -1974,9 +1991,9 @@ public class HSPUnityPluginController : MonoBehaviour
     public void hsp_myProfile_addMyProfileChangeListener_onMyProfileBirthDateChange(string res) {
         Debug.Log("hsp_myProfile_addMyProfileChangeListener_onMyProfileBirthDateChange : " + res);
         
+        int yearMonth = 0;
+        HSPUnityPlugin.GetIntValue(ref res, ref yearMonth);
         foreach (HSPChangeMyProfileListener listener in sChangeMyProfileListenerSet){
-            int yearMonth = 0;
-            HSPUnityPlugin.GetIntValue(ref res, ref yearMonth);
             listener.OnMyProfileBirthDateChange(yearMonth);
         }
     }
@@ -1984,9 +2001,9 @@ public class HSPUnityPluginController : MonoBehaviour
     public void hsp_myProfile_addMyProfileChangeListener_onMyProfileExposeAgeChange(string res) {
         Debug.Log("hsp_myProfile_addMyProfileChangeListener_onMyProfileExposeAgeChange : " + res);
         
+        bool isExposeAge = false;
+        HSPUnityPlugin.GetBoolValue(ref res, ref isExposeAge);
         foreach (HSPChangeMyProfileListener listener in sChangeMyProfileListenerSet){
-            bool isExposeAge = false;
-            HSPUnityPlugin.GetBoolValue(ref res, ref isExposeAge);
             listener.OnMyProfileExposeAgeChange(isExposeAge);
         }
     }
@@ -1994,9 +2011,9 @@ public class HSPUnityPluginController : MonoBehaviour
     public void hsp_myProfile_addMyProfileChangeListener_onMyProfileExposeGenderChange(string res) {
         Debug.Log("hsp_myProfile_addMyProfileChangeListener_onMyProfileExposeGenderChange : " + res);
         
+        bool isExposeGender = false;
+        HSPUnityPlugin.GetBoolValue(ref res, ref isExposeGender);
         foreach (HSPChangeMyProfileListener listener in sChangeMyProfileListenerSet){
-            bool isExposeGender = false;
-            HSPUnityPlugin.GetBoolValue(ref res, ref isExposeGender);
             listener.OnMyProfileExposeGenderChange(isExposeGender);
         }
     }
@@ -2012,9 +2029,9 @@ public class HSPUnityPluginController : MonoBehaviour
     public void hsp_myProfile_addMyProfileChangeListener_onMyProfileExposeOnlineChange(string res) {
         Debug.Log("hsp_myProfile_addMyProfileChangeListener_onMyProfileExposeOnlineChange : " + res);
         
+        bool isExposeOnline = false;
+        HSPUnityPlugin.GetBoolValue(ref res, ref isExposeOnline);
         foreach (HSPChangeMyProfileListener listener in sChangeMyProfileListenerSet){
-            bool isExposeOnline = false;
-            HSPUnityPlugin.GetBoolValue(ref res, ref isExposeOnline);
             listener.OnMyProfileExposeOnlineChange(isExposeOnline);
         }
     }
@@ -2022,9 +2039,9 @@ public class HSPUnityPluginController : MonoBehaviour
     public void hsp_myProfile_addMyProfileChangeListener_onMyProfileGameUserDataChange(string res) {
         Debug.Log("hsp_myProfile_addMyProfileChangeListener_onMyProfileGameUserDataChange : " + res);
         
+        string gameUserData = string.Empty;
+        HSPUnityPlugin.GetStringValue(ref res, ref gameUserData);
         foreach (HSPChangeMyProfileListener listener in sChangeMyProfileListenerSet){
-            string gameUserData = string.Empty;
-            HSPUnityPlugin.GetStringValue(ref res, ref gameUserData);
             listener.OnMyProfileGameUserDataChange(gameUserData);
         }
     }
@@ -2032,9 +2049,9 @@ public class HSPUnityPluginController : MonoBehaviour
     public void hsp_myProfile_addMyProfileChangeListener_onMyProfileGenderChange(string res) {
         Debug.Log("hsp_myProfile_addMyProfileChangeListener_onMyProfileGenderChange : " + res);
         
+        int gender = 0;
+        HSPUnityPlugin.GetIntValue(ref res, ref gender);
         foreach (HSPChangeMyProfileListener listener in sChangeMyProfileListenerSet){
-            int gender = 0;
-            HSPUnityPlugin.GetIntValue(ref res, ref gender);
             listener.OnMyProfileGenderChange((HSPGender)gender);
         }
     }
@@ -2058,9 +2075,9 @@ public class HSPUnityPluginController : MonoBehaviour
     public void hsp_myProfile_addMyProfileChangeListener_onMyProfileNicknameChange(string res) {
         Debug.Log("hsp_myProfile_addMyProfileChangeListener_onMyProfileNicknameChange : " + res);
         
+        string nickname = string.Empty;
+        HSPUnityPlugin.GetStringValue(ref res, ref nickname);
         foreach (HSPChangeMyProfileListener listener in sChangeMyProfileListenerSet){
-            string nickname = string.Empty;
-            HSPUnityPlugin.GetStringValue(ref res, ref nickname);
             listener.OnMyProfileNicknameChange(nickname);
         }
     }
@@ -2068,9 +2085,9 @@ public class HSPUnityPluginController : MonoBehaviour
     public void hsp_myProfile_addMyProfileChangeListener_onMyProfilePhoneNoChange(string res) {
         Debug.Log("hsp_myProfile_addMyProfileChangeListener_onMyProfilePhoneNoChange : " + res);
         
+        string phoneNo = string.Empty;
+        HSPUnityPlugin.GetStringValue(ref res, ref phoneNo);
         foreach (HSPChangeMyProfileListener listener in sChangeMyProfileListenerSet){
-            string phoneNo = string.Empty;
-            HSPUnityPlugin.GetStringValue(ref res, ref phoneNo);
             listener.OnMyProfilePhoneNoChange(phoneNo);
         }
     }
@@ -2078,9 +2095,9 @@ public class HSPUnityPluginController : MonoBehaviour
     public void hsp_myProfile_addMyProfileChangeListener_onMyProfileTodayWordsChange(string res) {
         Debug.Log("hsp_myProfile_addMyProfileChangeListener_onMyProfileTodayWordsChange : " + res);
         
+        string todayWords = string.Empty;
+        HSPUnityPlugin.GetStringValue(ref res, ref todayWords);
         foreach (HSPChangeMyProfileListener listener in sChangeMyProfileListenerSet){
-            string todayWords = string.Empty;
-            HSPUnityPlugin.GetStringValue(ref res, ref todayWords);
             listener.OnMyProfileTodayWordsChange(todayWords);
         }
     }
@@ -2088,9 +2105,9 @@ public class HSPUnityPluginController : MonoBehaviour
     public void hsp_myProfile_addMyProfileChangeListener_onMyProfileUseAddressBookChange(string res) {
         Debug.Log("hsp_myProfile_addMyProfileChangeListener_onMyProfileUseAddressBookChange : " + res);
         
+        bool useAddressBook = false;
+        HSPUnityPlugin.GetBoolValue(ref res, ref useAddressBook);
         foreach (HSPChangeMyProfileListener listener in sChangeMyProfileListenerSet){
-            bool useAddressBook = false;
-            HSPUnityPlugin.GetBoolValue(ref res, ref useAddressBook);
             listener.OnMyProfileUseAddressBookChange(useAddressBook);
         }
     }

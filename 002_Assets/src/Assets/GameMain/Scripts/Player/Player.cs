@@ -49,7 +49,9 @@ public class Player : MonoBehaviour
 	int throwLevel;
 	float throwTimer;
 	bool throwHit;
+	bool itemArmed;
 	Vector3 throwStart;
+	Vector3 cameraPush;
 	
 	void Awake()
 	{
@@ -175,6 +177,7 @@ public class Player : MonoBehaviour
 		}
 		throwTimer = 0;
 		throwHit = false;
+		itemArmed = Define.itemType != ItemType.None;
 		
 		Define.flyArrow = true;
 		Define.rushArrow = false;
@@ -185,6 +188,7 @@ public class Player : MonoBehaviour
 		{
 			Define.stageManager.arrowCount--;
 			Define.stageManager.arrowCountGui--;
+			Define.stageManager.arrowTimer = info.lifeTime;
 		}
 		
 		m_Wave_x.Setup(0.3f, 0.01f, 3, Random.value * 100);
@@ -233,7 +237,10 @@ public class Player : MonoBehaviour
 			}
 		}
 		
-		Define.mainCamera.m_TargetPos = Define.mainCamera.startPosition + Define.arrowDirection * throwObj.cameraOffset;
+		// the camera leans after the throw, keeping what the Challenge's scroll adds
+		Vector3 push = Define.arrowDirection * throwObj.cameraOffset;
+		Define.mainCamera.m_TargetPos += push - cameraPush;
+		cameraPush = push;
 		
 		// into the ground (the slope the tracks lie on) or out of time: a miss
 		if (Vector3.Dot(to, Define.groundRotation * Vector3.forward) < 0 || throwTimer > throwObj.lifeTime)
@@ -355,7 +362,7 @@ public class Player : MonoBehaviour
 	void UseItem(Vector3 pos)
 	{
 		Item ready = Define.itemList.Find(i => i.state == ItemState.Ready);
-		if (ready == null || Define.itemType == ItemType.None)
+		if (ready == null || Define.itemType == ItemType.None || itemArmed == false)
 		{
 			return;
 		}
@@ -410,6 +417,7 @@ public class Player : MonoBehaviour
 		}
 		Define.flyArrow = false;
 		Define.rushArrow = false;
-		Define.mainCamera.m_TargetPos = Define.mainCamera.startPosition;
+		Define.mainCamera.m_TargetPos -= cameraPush;
+		cameraPush = Vector3.zero;
 	}
 }
