@@ -49,6 +49,44 @@ public class ChallengeTests
     }
 
     [Fact]
+    public void AfterAThrowTheCameraStaysWhereTheRunHasScrolled()
+    {
+        ToRun();
+        Play.Tap("buttonStart");
+        Play.Wait(5);
+        Play.Touch();
+        Play.Wait(2);
+        Assert.False(Define.flyArrow);
+        Assert.InRange(Define.mainCamera.m_TargetPos.x - Define.mainCamera.startPosition.x - Define.challengeDistace, -0.1f, 0.1f);
+    }
+
+    [Fact]
+    public void AUfoOverTheTracksIsInViewItsBeamCatchesAndTheHelpsAndBigTargetsShow()
+    {
+        ToRun();
+        Play.Tap("buttonStart");
+        Play.Wait(3);
+        // a UFO over the farthest tracks, as ChallengeManager places them, and a rocket
+        Vector3 over = new Vector3(Define.challengeDistace, 5, 0) + Define.groundRotation * Vector3.down * 4;
+        UFO ufo = (UFO)Object.Instantiate(Define.challengeManager.UFO, over, Quaternion.Euler(270, 0, 0));
+        Object.Instantiate(Define.challengeManager.objScrollBoost);
+        Animal under = Play.AnimalAt(over + Vector3.down * 5);
+        Define.animalMaker.ChallengeMakeAnimal(0, System.Array.Find(Define.challengeManager.animals, a => a.animal.type == AnimalType.eLion).animal, 0);
+        Play.Wait(0.5f);
+        Vector3 seen = Define.mainCamera.camera.WorldToViewportPoint(ufo.transform.position);
+        Assert.True(seen.x > 0 && seen.x < 1 && seen.y > 0 && seen.y < 1, "UFO at " + seen);
+        Assert.Contains("Hit the rocket to fly ahead!", Play.Screen);
+        Assert.Contains("Hit the UFO: its beam catches the animals.", Play.Screen);
+        Assert.Contains(Object.FindObjectsOfType<Animal>(), a => a.type == AnimalType.eLion && a.transform.FindChild("bigTarget(Clone)") != null);
+
+        Play.Tap("buttonColse");
+        Play.Tap("buttonColse");
+        ufo.Hit();
+        Play.Wait(1);
+        Assert.True(under == null || under.bHit);
+    }
+
+    [Fact]
     public void AFullGaugeBoostsTheRunWithACherryBurst()
     {
         ToRun();

@@ -9,6 +9,8 @@ public class MenuTests
         Play.ToMenu();
         Play.Tap("buttonPlay");
         Assert.Equal(MenuState.eChapter, Define.startMenuState);
+        // the main panel is parked off the screen: a finger can't reach its buttons
+        Assert.Null(Start.Program.Control("buttonExit"));
         Play.Tap("open");
         Assert.Equal((0, 1, 0), (SaveManager.GetInt("Coin"), SaveManager.GetInt("BookState0"), SaveManager.GetInt("StageState0_0")));
         Assert.Contains("text cherryCount: 0", Play.Screen);
@@ -56,5 +58,30 @@ public class MenuTests
         Assert.Contains(V3Manager._Quit, Play.Screen);
         Play.Tap("buttonYes");
         Assert.True(Engine.QuitRequested);
+    }
+
+    [Fact]
+    public void TheBackKeyAsksToEndTheGameOnceUntilTheAnswer()
+    {
+        Play.ToMenu();
+        Input.PressKey(KeyCode.Escape);
+        Play.Wait(0.5f);
+        Assert.Contains(V3Manager._Quit, Play.Screen);
+        Assert.True(Define.bQuit_Window);
+        Play.Tap("buttonNo");
+        Assert.False(Define.bQuit_Window);
+        Assert.DoesNotContain(V3Manager._Quit, Play.Screen);
+        Assert.False(Engine.QuitRequested);
+    }
+
+    [Fact]
+    public void UpgradesOpenFromTheMenuWithAllTheirListsAndClose()
+    {
+        Play.ToMenu();
+        Play.Tap("buttonUpgrade");
+        string screen = Play.Screen;
+        foreach (string text in new[] { "UPGRADE", "COMMON SKILLS", "Challenge SKILLS", "THROWING SKILLS" }) Assert.Contains(text, screen);
+        Play.Tap("buttonClose");
+        Assert.False(V3Manager.instanse.showUpgrade);
     }
 }

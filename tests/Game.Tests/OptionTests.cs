@@ -27,6 +27,12 @@ public class OptionTests
         Assert.True(UIManager.Slide(ViewOption.instanse.sensitivity.gameObject, 0.25f));
         Assert.Equal((1, 0.5f), (SaveManager.GetInt("ControlInvert_X"), SaveManager.GetFloat("ControlSensitivity")));
         Play.Tap("buttonClose");
+        // the panel comes back to where it came the first time
+        Vector3 shown = ViewOption.instanse.transform.localPosition;
+        Play.Tap("buttonOption");
+        Play.Wait(1);
+        Assert.Equal(shown, ViewOption.instanse.transform.localPosition);
+        Play.Tap("buttonClose");
 
         Application.LoadLevel("s0_2");
         Play.Wait(2.5f);

@@ -7,9 +7,12 @@ public class PlayerTests
     public void ATouchThrowsAtTheRedDotAndHitsTheAnimalInItsPath()
     {
         Play.ToStage(0, 1);
+        // the first stage played after the start shows the throw slots
+        Assert.Contains("control gauge", Play.Screen);
         Play.AnimalAt(new Vector3(0, 2, 0));
         Play.Touch();
         Assert.True(Define.flyArrow);
+        Assert.False(Define.rushArrow);
         Play.Wait(1);
         Assert.False(Define.flyArrow);
         Assert.Equal((1, 1), (Define.animalCount_kill, Define.hitComboCount));

@@ -16,9 +16,10 @@ public class RankingTests
     }
 
     // The weekly ranking as the Challenge start shows it, last week's top three closed.
-    static void ToRanking()
+    static void ToRanking(System.Action linked = null)
     {
         Linked();
+        if (linked != null) linked();
         Define.showChallengeRanking = true;
         Application.LoadLevel("Challenge");
         Play.Wait(3);
@@ -57,6 +58,19 @@ public class RankingTests
         Play.Wait(2);
         Assert.Equal((2, 1000.0), (ViewRanking.instanse.sMyScore.grade, ViewRanking.instanse.sMyScore.score));
         Assert.DoesNotContain("last week's rankings", Play.Screen);
+    }
+
+    [Fact]
+    public void ARunPassingAFriendShowsTheRankingUpWithBothPlayers()
+    {
+        ToRanking(() => HSPUnityPluginActivity.Settings.friends[1].weeklyScore = 10);
+        Play.Tap("buttonStart");
+        Play.Wait(3);
+        Play.Hunt(120, () => Define.stageStage == StageState.eFail, false);
+        Play.Wait(30);
+        string screen = Play.Screen;
+        foreach (string text in new[] { "congratulations !!", "text score: 1.0m", "control buttonMessage" }) Assert.Contains(text, screen);
+        Assert.Contains("Ben", com.unity3d.player.UnityPlayer.currentActivity.textEntries.Values.Select(t => t.Trim(' ', '_')));
     }
 
     [Fact]

@@ -29,7 +29,29 @@ public class StageTests
         Assert.Equal(0, Define.LifeNum);
         Assert.Equal((-1, 10 + Define.coinCount), (SaveManager.GetInt("StageState0_0"), SaveManager.GetInt("Coin")));
         Assert.Contains("GAME OVER", Play.Screen);
+        Assert.Contains("text cherryCount: " + (10 + Define.coinCount), Play.Screen);
         Assert.Contains("control buttonRestartFail", Play.Screen);
+    }
+
+    [Fact]
+    public void AStageBringsAnimalsOfSeveralKindsAndItemsAndAPredatorScaresItsPrey()
+    {
+        Play.ToStage(0, 2);
+        System.Collections.Generic.HashSet<AnimalType> seen = new System.Collections.Generic.HashSet<AnimalType>();
+        bool scared = false, items = false;
+        for (int frame = 0; frame < 20 * 60; frame++)
+        {
+            Define.LifeNum = 3;
+            Engine.Frame();
+            foreach (Animal animal in Object.FindObjectsOfType<Animal>())
+            {
+                seen.Add(animal.type);
+                scared |= animal.type == AnimalType.eRabbit1 && animal.speed > 1.5f;
+            }
+            items |= Define.itemList.Count > 0;
+        }
+        Assert.Subset(seen, new System.Collections.Generic.HashSet<AnimalType> { AnimalType.eLion, AnimalType.eSheep1, AnimalType.eWolf, AnimalType.eTurtle, AnimalType.eRhino, AnimalType.eGiraffe1 });
+        Assert.True(scared && items);
     }
 
     [Fact]
