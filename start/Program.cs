@@ -38,6 +38,14 @@ namespace Start
             return null;
         }
 
+        // Where the camera of the field shows it: " at X Y" of the screen, 0 to 1 from the lower left.
+        static string At(Component c)
+        {
+            if (Define.mainCamera == null) return "";
+            Vector3 at = Define.mainCamera.camera.WorldToViewportPoint(c.transform.position);
+            return string.Format(CultureInfo.InvariantCulture, " at {0:0.00} {1:0.00}", at.x, at.y);
+        }
+
         static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
         static bool Run(string command, string rest)
@@ -72,6 +80,8 @@ namespace Start
                     Console.WriteLine("scene " + Application.loadedLevelName);
                     foreach (string s in UIManager.Screen()) Console.WriteLine("  " + s);
                     foreach (Item item in Define.itemList) Console.WriteLine("  item " + item.type + ": " + item.state);
+                    foreach (Animal animal in UnityEngine.Object.FindObjectsOfType<Animal>()) Console.WriteLine("  animal " + animal.type + At(animal) + (animal.bHit ? ", down" : ""));
+                    foreach (UFO ufo in UnityEngine.Object.FindObjectsOfType<UFO>()) Console.WriteLine("  ufo" + At(ufo) + (ufo.transform.GetChild(0).gameObject.activeSelf ? ", beam" : ""));
                     foreach (string s in com.unity3d.player.UnityPlayer.currentActivity.textEntries.Values) Console.WriteLine("  system text: " + s.Trim(' ', '_'));
                     break;
                 case "quit": return false;
