@@ -83,7 +83,7 @@ public class ChallengeTests
         Play.Tap("buttonColse");
         ufo.Hit();
         Play.Wait(1);
-        Assert.True(under == null || under.bHit);
+        Assert.True(under.bHit);
     }
 
     [Fact]
