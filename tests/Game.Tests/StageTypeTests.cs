@@ -13,13 +13,11 @@ public class StageTypeTests
         Play.Wait(3);
         Assert.Equal(Define.stageManager.arrowCount + 1, SaveManager.GetInt("StageState0_2"));
 
-        // The last throw is waited for while it flies, then the stage is lost.
+        // The last throw is waited for while it flies, then the stage is lost. Into the ground, a throw lands
+        // before its time is out, and a touch with no throw left throws nothing.
         Play.ToStage(0, 3);
-        Play.Tilt(0, 1, 1);
-        for (int i = 0; i < 2; i++) { Play.Touch(); Play.Wait(3.5f); }
-        Play.Wait(5);
-        Play.Touch();
-        Play.Wait(0.5f);
+        Play.Tilt(0, -1, 1);
+        for (int i = 0; i < 4; i++) { Play.Touch(); Play.Wait(1.2f); }
         Assert.Equal((StageState.ePlay, 0), (Define.stageStage, Define.stageManager.arrowCount));
         Play.Wait(5);
         Assert.Equal(StageState.eFail, Define.stageStage);

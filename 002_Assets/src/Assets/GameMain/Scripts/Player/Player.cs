@@ -154,7 +154,8 @@ public class Player : MonoBehaviour
 	
 	void Throw()
 	{
-		if (ViewSlot.instanse.CanThrow() == false)
+		if (ViewSlot.instanse.CanThrow() == false
+			|| (Define.gameType == GameType.Bowling && Define.stageManager.arrowCount <= 0))
 		{
 			return;
 		}
