@@ -12,6 +12,7 @@ namespace UnityEngine
     public class AddComponentMenu : Attribute { public AddComponentMenu(string s) { } }
     public class ExecuteInEditMode : Attribute { }
 
+    public enum CameraClearFlags { Skybox = 1, SolidColor = 2 }
     public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
 
     public class Texture : Object
@@ -97,6 +98,7 @@ namespace UnityEngine
         }
         public Vector3 ScreenToWorldPoint(Vector3 s) { return ViewportToWorldPoint(new Vector3(s.x / Screen.width, s.y / Screen.height, s.z)); }
         public Color backgroundColor;
+        public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
         public RenderTexture targetTexture;
         public int cullingMask = -1;
         public float orthographicSize = 5f, fieldOfView = 60f, depth, nearClipPlane = 0.3f, farClipPlane = 1000f;
