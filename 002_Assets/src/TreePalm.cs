@@ -55,7 +55,7 @@ public class TreePalm : MonoBehaviour
                     continue;
 
                 float dist = Define.treeLogs[i].m_Transform.position.x - m_Transform.position.x;
-                if (dist < 1)
+                if (dist < 1 && dist >= -11)
                 {
                     float length = Define.treeLogs[i].m_Transform.position.z - m_Transform.position.z;
                     if (length > 0)

@@ -74,7 +74,8 @@ public class TreeRubber : MonoBehaviour
     {
         headScale -= Define.deltaTime * 1;
         headScale = Mathf.Max(headScale, 1);
-        m_Transform.localScale = new Vector3(headScale, headScale, 1);
+        if (Define.gameType != GameType.Challenge)
+            m_Transform.localScale = new Vector3(headScale, headScale, 1);
 
         if (Define.gameType == GameType.Challenge)
         {

@@ -124,5 +124,14 @@ public class ChallengeTests
         ranking.QueryScoresByScope(HSPRanking.HSPRankingScope.FRIENDS, HSPRanking.HSPRankingPeriod.WEEK, 1, 50, cb.As<HSPRanking.HSPQueryScoresByScopeCB>());
         Play.Wait(0.1f);
         Assert.Equal((int)(best * 10), (int)((HSPScore)cb.Last("OnScoresReceive")[0]).GetScore());
+
+        // With score updates off nothing is reported, and the run still ends at its result.
+        ToRun();
+        Define.updateScore = false;
+        Play.Tap("buttonStart");
+        Play.Wait(3);
+        Define.LifeNum = 0;
+        Play.Wait(15);
+        Assert.Contains("RESULT", Play.Screen);
     }
 }

@@ -77,7 +77,7 @@ public class ItemPhotoLoader : MonoBehaviour
             WWW www = new WWW(localPath);
             yield return www;
 
-            if (www.error == null && www.texture != null)
+            if (www.error == null)
             {
                 photoTexture = www.texture;
             }
@@ -112,11 +112,11 @@ public class ItemPhotoLoader : MonoBehaviour
             WWW www = new WWW(photoURL);
             yield return www;
 
-            if (www.error == null && www.texture != null && www.text.Length > 0)
+            if (www.error == null && www.text.Length > 0)
             {
                 photoTexture = www.texture;
 
-                SaveData(www.texture.EncodeToPNG(), fileName);
+                SaveData(photoTexture.EncodeToPNG(), fileName);
             }
 
             if (photoTexture)

@@ -185,6 +185,7 @@ public class Animal : MonoBehaviour
 		{
 			if (gaugeTimer > 0.0f)
 			{
+				gaugeTimer -= Define.deltaTime;
 				if (energyGauge == null)
 				{
 					energyGauge = Instantiate(V3Manager.instanse.enemyGauge) as UIProgressBar;

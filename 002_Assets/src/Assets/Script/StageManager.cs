@@ -652,10 +652,7 @@ public class StageManager : MonoBehaviour, HSPRanking.HSPReportRankingCB
     {
 		Debug.Log("xxxxxxxxxxxxxHSPReportRankingCB_evvetia xxxxxxxxxx" + result.IsSuccess() );
 		
-		if(result.IsSuccess())
-		{
-			bOnRankingReport = true;	
-		}
+		bOnRankingReport = true;	
     }
     #endregion
 
@@ -663,7 +660,7 @@ public class StageManager : MonoBehaviour, HSPRanking.HSPReportRankingCB
 	{
 		Define.stageStage = StageState.eFail;	
 
-		bOnRankingReport = false;
+		bOnRankingReport = !Define.updateScore;
 		
 		ViewGameUI.instanse.StateUpdate();
 		

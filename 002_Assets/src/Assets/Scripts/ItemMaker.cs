@@ -130,7 +130,6 @@ public class ItemMaker : MonoBehaviour
 					item.used = true;
 				}
 				
-				item.resultTimer += Define.deltaTime;
 				item.position = Vector3.Lerp(item.position,
 					faileTargetPos, Define.deltaTime*2);
 			}

@@ -83,10 +83,10 @@ public class LeafManager : MonoBehaviour {
 				leaf.direction.y = -Mathf.Abs(leaf.direction.y);
 			}
 			if(leaf.position.z < boundZ.x) {
-				leaf.position.z = Mathf.Abs(leaf.direction.z);
+				leaf.direction.z = Mathf.Abs(leaf.direction.z);
 			}
 			else if(leaf.position.z > boundZ.y) {
-				leaf.position.z = -Mathf.Abs(leaf.direction.z);
+				leaf.direction.z = -Mathf.Abs(leaf.direction.z);
 			}
 			leaf.rotation *= Quaternion.Euler(leaf.direction);
 			leaf.sprite.TransformBillboarded(leaf.position, leaf.rotation);

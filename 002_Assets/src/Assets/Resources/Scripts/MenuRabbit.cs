@@ -40,7 +40,7 @@ public class MenuRabbit : MonoBehaviour {
 	private IEnumerator State_In() {
 		yield return new WaitForSeconds(Random.Range(0.5f, 1.5f) );
 		float speed = 7.0f;
-		float pos = 1.0f;
+		float pos = 1.5707964f;
 		while( true ) {
 			pos -= Define.deltaTime * speed;
 			if( pos <= 0.0f ) {

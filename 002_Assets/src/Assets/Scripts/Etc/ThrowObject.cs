@@ -58,7 +58,7 @@ public class ThrowObject : MonoBehaviour
 
         model.transform.localRotation = Quaternion.identity;
 
-        for (int i = 0; i < model.transform.childCount; i++)
+        for (int i = 0; i < transform.childCount; i++)
         {
             if (transform.GetChild(i).GetComponent<TrailRenderer>() != null)
             {

@@ -493,6 +493,17 @@ public class V3Manager : MonoBehaviour , HSPCore.HSPRequestMappingToAccountCB, H
                 }
             }
         }
+        else
+        {
+            if (Define.systemLanguage == SystemLanguage.Japanese)
+            {
+                ViewPopup.instanse.ShowOk("サーバー接続に失敗しました。接続状態をご確認の上、やり直してください。", null);
+            }
+            else
+            {
+                ViewPopup.instanse.ShowOk("Failed to connect to the server. Please check the connection and try again.", null);
+            }
+        }
     }
 
     public void OnCrackedDeviceCheck ( bool isCracked, HSPResult result )
@@ -510,6 +521,17 @@ public class V3Manager : MonoBehaviour , HSPCore.HSPRequestMappingToAccountCB, H
                 {
                     ViewPopup.instanse.ShowOk("Game will be closed due to an unauthorized application.  Please refer to our support team for details.", PopupDelegate_GameEnd);
                 }
+            }
+        }
+        else
+        {
+            if (Define.systemLanguage == SystemLanguage.Japanese)
+            {
+                ViewPopup.instanse.ShowOk("サーバー接続に失敗しました。接続状態をご確認の上、やり直してください。", null);
+            }
+            else
+            {
+                ViewPopup.instanse.ShowOk("Failed to connect to the server. Please check the connection and try again.", null);
             }
         }
     }
@@ -696,7 +718,7 @@ public class V3Manager : MonoBehaviour , HSPCore.HSPRequestMappingToAccountCB, H
                 ViewUpgrade.instanse.Hide();
                 showUpgrade = false;
 
-                if(showStore == false && showUpgrade == false)
+                if(showStore == false && showRanking == false)
                 {
                     levelGauge.gameObject.SetActiveRecursively(false);
                     cherryWindow.gameObject.SetActiveRecursively(false);

@@ -58,6 +58,8 @@ public class ViewRanking : MonoBehaviour, HSPCore.HSPRequestServerUTCCB, HSPRank
 
 	private bool bFirstPreviousRainkingCall = true;
 
+	private int queriedScores;
+
 	private const string challenge_save = "093inccha99_09";
 
 	private int renderQueue = 3000;
@@ -267,6 +269,7 @@ public class ViewRanking : MonoBehaviour, HSPCore.HSPRequestServerUTCCB, HSPRank
 		{
 			Debug.Log("LoadRanking____ " + this.loadedRanking);
 			this.sScores.Clear();
+			this.queriedScores = 0;
 			HSPRanking.LoadRanking(HSPCore.GetInstance().GetGameNo(), 1, this);
 		}
 	}
@@ -298,6 +301,8 @@ public class ViewRanking : MonoBehaviour, HSPCore.HSPRequestServerUTCCB, HSPRank
 		else
 		{
 			Debug.Log(result.GetDetail());
+			this.loadedRanking = true;
+			this.previousRainkingCalled = true;
 		}
 	}
 
@@ -349,6 +354,7 @@ public class ViewRanking : MonoBehaviour, HSPCore.HSPRequestServerUTCCB, HSPRank
 				this.sMyScore.photoPath = V3Manager.sMyProfile.photoPath;
 				this.sMyScore.name = V3Manager.sMyProfile.name;
 			}
+			this.queriedScores += scores.Count;
 			foreach (HSPScore current2 in scores)
 			{
 				EvvetiaScore friendScore = new EvvetiaScore();
@@ -377,7 +383,7 @@ public class ViewRanking : MonoBehaviour, HSPCore.HSPRequestServerUTCCB, HSPRank
 			{
 				if (scores.Count != 0 && scores.Count >= cQueryCountMax)
 				{
-					this.cRanking.QueryScoresByScope(HSPRanking.HSPRankingScope.FRIENDS, HSPRanking.HSPRankingPeriod.WEEK, this.sScores.Count + 1, cQueryCountMax, this);
+					this.cRanking.QueryScoresByScope(HSPRanking.HSPRankingScope.FRIENDS, HSPRanking.HSPRankingPeriod.WEEK, this.queriedScores + 1, cQueryCountMax, this);
 				}
 				else
 				{
@@ -385,7 +391,7 @@ public class ViewRanking : MonoBehaviour, HSPCore.HSPRequestServerUTCCB, HSPRank
 				}
 			}
 		}
-		else if (this.sScores.Count > 0)
+		else
 		{
 			this.loadedRanking = true;
 		}

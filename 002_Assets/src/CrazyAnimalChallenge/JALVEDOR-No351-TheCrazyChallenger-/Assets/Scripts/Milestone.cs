@@ -10,6 +10,7 @@ public class MilestoneComparerClass : IComparer {
 		Milestone a = x as Milestone;
 		Milestone b = y as Milestone;
 		if( a.transform.position.x > b.transform.position.x ) return -1;
-		return 1;
+		if( a.transform.position.x < b.transform.position.x ) return 1;
+		return 0;
 	}
 }

@@ -482,7 +482,7 @@ public class ChallengeManager : MonoBehaviour
 		}//--------------------->bg object end
 		
 		
-		if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.WindowsEditor)
+		if (Application.platform == RuntimePlatform.WindowsEditor || Application.platform == RuntimePlatform.OSXEditor)
 		{
 			if (Input.GetKey(KeyCode.RightArrow))
 			{
