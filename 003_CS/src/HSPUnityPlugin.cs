@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 public class HSPUnityPlugin
@@ -53,7 +54,7 @@ public class HSPUnityPlugin
         if (tmpPos == -1) {
             return false;
         }
-        resInt = int.Parse(source.Substring(0, tmpPos));
+        resInt = int.Parse(source.Substring(0, tmpPos), CultureInfo.InvariantCulture);
         source = source.Remove(0, tmpPos+1);
         return true;
     }
@@ -64,7 +65,7 @@ public class HSPUnityPlugin
         if (tmpPos == -1) {
             return false;
         }
-        resLong = long.Parse(source.Substring(0, tmpPos));
+        resLong = long.Parse(source.Substring(0, tmpPos), CultureInfo.InvariantCulture);
         source = source.Remove(0, tmpPos+1);
         return true;
     }
@@ -75,7 +76,7 @@ public class HSPUnityPlugin
         if (tmpPos == -1) {
             return false;
         }
-        resDouble = double.Parse(source.Substring(0, tmpPos));
+        resDouble = double.Parse(source.Substring(0, tmpPos), CultureInfo.InvariantCulture);
         source = source.Remove(0, tmpPos+1);
         return true;
     }
@@ -97,7 +98,7 @@ public class HSPUnityPlugin
         if (tmpPos == -1) {
             return false;
         }
-        int strLen = int.Parse(source.Substring(0, tmpPos));
+        int strLen = int.Parse(source.Substring(0, tmpPos), CultureInfo.InvariantCulture);
         source = source.Remove(0, tmpPos+1);
         resString = source.Substring(0, strLen);
         source = source.Remove(0, strLen+1);

@@ -58,6 +58,13 @@ public class RankingTests
         Play.Wait(2);
         Assert.Equal((2, 1000.0), (ViewRanking.instanse.sMyScore.grade, ViewRanking.instanse.sMyScore.score));
         Assert.DoesNotContain("last week's rankings", Play.Screen);
+
+        // A device whose language writes numbers otherwise (Hebrew: another minus sign) reads the platform's answers the same.
+        System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("he-IL");
+        try { ToRanking(); }
+        finally { System.Globalization.CultureInfo.CurrentCulture = culture; }
+        Assert.Contains("text score: 152.0m", Play.Screen);
     }
 
     [Fact]

@@ -89,9 +89,9 @@ public class HSPUnityPluginController : MonoBehaviour
 
     private void Update()
     {
-        foreach(int objectNum in sReleaseObjectList)
+        int objectNum;
+        while(sReleaseObjectList.TryTake(out objectNum))
         {   hsp_global_releaseObject(objectNum);    }
-        sReleaseObjectList.Clear();
     }
     
 

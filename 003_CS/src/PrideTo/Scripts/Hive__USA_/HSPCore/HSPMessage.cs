@@ -210,6 +210,7 @@ public class HSPMessage
 			HSPUnityPluginController.sHandlerMap.Add (handlerNum, callback);
 		}
 		
+		if (data == null) data = new Dictionary<String, String> ();
 		string[] keys = new String[data.Count];
 		string[] values = new String[data.Count];
 	
