@@ -21,7 +21,8 @@ namespace Start
                 string[] words = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
                 if (words.Length == 0) continue;
                 Console.WriteLine("> " + line.Trim());
-                if (!Run(words[0], words.Length > 1 ? words[1] : "")) break;
+                try { if (!Run(words[0], words.Length > 1 ? words[1] : "")) break; }
+                catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException) { Console.WriteLine("bad command " + line.Trim()); }
             }
         }
 
@@ -48,6 +49,13 @@ namespace Start
 
         static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
+        // "NAME V" or "NAME N V": the control's words and the number after the last space.
+        static string[] NameAndNumber(string rest)
+        {
+            int cut = rest.LastIndexOf(' ');
+            return new[] { rest.Substring(0, Math.Max(cut, 0)), rest.Substring(cut + 1) };
+        }
+
         static bool Run(string command, string rest)
         {
             switch (command)
@@ -58,14 +66,14 @@ namespace Start
                     Engine.Frame();
                     break;
                 case "hold":
-                    string[] nameAndTime = rest.Split(' ');
+                    string[] nameAndTime = NameAndNumber(rest);
                     GameObject held = Control(nameAndTime[0]);
                     if (!UIManager.Hold(held, true)) Console.WriteLine("no active control " + nameAndTime[0]);
                     Engine.RunSeconds(Number(nameAndTime[1]));
                     UIManager.Hold(held, false);
                     break;
                 case "slide":
-                    string[] nameAndValue = rest.Split(' ');
+                    string[] nameAndValue = NameAndNumber(rest);
                     if (!UIManager.Slide(Control(nameAndValue[0]), Number(nameAndValue[1]))) Console.WriteLine("no active slider " + nameAndValue[0]);
                     Engine.Frame();
                     break;

@@ -25,23 +25,37 @@ namespace Start
             }
             foreach (KeyValuePair<FieldInfo, object> p in first)
             {
-                object value = Copy(p.Value);
-                if (!p.Key.IsInitOnly) p.Key.SetValue(null, value);
-                else if (p.Value is IList && !(p.Value is Array)) { IList list = (IList)p.Key.GetValue(null); list.Clear(); foreach (object o in (IList)value) list.Add(o); }
+                if (!p.Key.IsInitOnly) p.Key.SetValue(null, Copy(p.Value));
+                else if (p.Value is Array) Array.Copy((Array)p.Value, (Array)p.Key.GetValue(null), ((Array)p.Value).Length);
+                else if (p.Value is ICollection) Fill(p.Key.GetValue(null), p.Value);
             }
         }
 
+        // A collection's copy: of its kind, with its comparer, its items in their order.
         static object Copy(object value)
         {
             if (value is Array) return ((Array)value).Clone();
-            if (value is IDictionary)
+            if (!(value is ICollection)) return value;
+            PropertyInfo comparer = value.GetType().GetProperty("Comparer");
+            ConstructorInfo withComparer = comparer == null ? null : value.GetType().GetConstructor(new[] { comparer.PropertyType });
+            object copy = withComparer != null ? withComparer.Invoke(new[] { comparer.GetValue(value) }) : Activator.CreateInstance(value.GetType());
+            Fill(copy, value);
+            return copy;
+        }
+
+        // Puts the items of a collection into another of its kind, in place of that one's own.
+        static void Fill(object target, object items)
+        {
+            target.GetType().GetMethod("Clear", Type.EmptyTypes).Invoke(target, null);
+            if (target is IDictionary)
             {
-                IDictionary copy = (IDictionary)Activator.CreateInstance(value.GetType());
-                foreach (DictionaryEntry e in (IDictionary)value) copy[e.Key] = e.Value;
-                return copy;
+                foreach (DictionaryEntry e in (IDictionary)items) ((IDictionary)target)[e.Key] = e.Value;
+                return;
             }
-            if (value is ICollection && value.GetType().IsGenericType) return Activator.CreateInstance(value.GetType(), value);
-            return value;
+            MethodInfo add = target.GetType().GetMethod("Add") ?? target.GetType().GetMethod("Enqueue") ?? target.GetType().GetMethod("Push");
+            // a stack lists its top first, so it is pushed from the bottom
+            IEnumerable<object> order = add.Name == "Push" ? ((IEnumerable)items).Cast<object>().Reverse() : ((IEnumerable)items).Cast<object>();
+            foreach (object o in order) add.Invoke(target, new[] { o });
         }
     }
 }

@@ -1,4 +1,7 @@
+using System;
+using System.IO;
 using com.drametor.hsp.unityPlugin;
+using Start;
 using UnityEngine;
 using Xunit;
 
@@ -23,6 +26,17 @@ public class StartTests
         Play.Again();
         Play.Wait(5);
         Assert.Equal(("Menu", 77), (Application.loadedLevelName, Define.coinAllCount));
+    }
+
+    [Fact]
+    public void TypedCommandsNameTheNthControlBeforeTheirNumber()
+    {
+        Environment.SetEnvironmentVariable("EVVETIA_SAVE", Path.Combine(Path.GetTempPath(), "evvetia-test-" + Guid.NewGuid().ToString("N")));
+        TextReader input = Console.In;
+        Console.SetIn(new StringReader("wait 5\ntap buttonOption\nwait 1\nslide sensitivity 1 0.25\nquit\n"));
+        try { Program.Main(new string[0]); }
+        finally { Console.SetIn(input); Environment.SetEnvironmentVariable("EVVETIA_SAVE", null); }
+        Assert.Equal(0.5f, SaveManager.GetFloat("ControlSensitivity"));
     }
 
     [Fact]
