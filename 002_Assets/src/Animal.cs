@@ -9,52 +9,52 @@ public class Animal : MonoBehaviour
 	[System.NonSerialized]
 	public Transform m_Transform;
 
-	public AnimalType type; //èassd
+	public AnimalType type;
 	public int point = 1;
 	public int energe = 3;
 	
 	[System.NonSerialized]
-	public bool bHit = false; //altinds
+	public bool bHit = false;
 
 	[System.NonSerialized]
-	public TrackInfo myTrack = null; //bkuttatf
-	public float mass = 1.0f; //afaggsvx
-	public float speed = 1.0f; //kgyayv
+	public TrackInfo myTrack = null;
+	public float mass = 1.0f;
+	public float speed = 1.0f;
 	[System.NonSerialized]
 	public float speedMotion = 1.0f;
 	float firstSpeed = 1.0f;
 	public float collisionWidth = 0.5f;
 
 	[System.NonSerialized]
-	public float timer = 0.0f; //stater
+	public float timer = 0.0f;
 
 	[System.NonSerialized]
-	public Vector3 beginPos; //abtfaxay
+	public Vector3 beginPos;
 	
 	[System.NonSerialized]
-	public Vector3 position; //axjykaj bckubur
-	Quaternion beginRot; //abtinindgf
+	public Vector3 position;
+	Quaternion beginRot;
 	
 	[System.NonSerialized]
-	public int targetCount = 1; //dttatttaxgb
+	public int targetCount = 1;
 
-	float motionTimer1 = 0.0f; //saimua thaaeat
+	float motionTimer1 = 0.0f;
 	float motionTimer2 = 0.0f;
 	
-	bool runStart = false; //oima sapi
-	bool arriveEndline = false; //phatus falikal
-	public AudioClip sound_hit; //aya eaayf
+	bool runStart = false;
+	bool arriveEndline = false;
+	public AudioClip sound_hit;
 	
-	public float angrySpeed = 0f; //boeax sakr JPGxbtt
-	bool bWait = false; //excse axettfe
-	bool runAway = false; //yatav vbta
-	bool bScary = false; //scayn yhk
-	public Vector3 hitTorque = new Vector3 (2000,0,0); //gfaebf dokjoktt
-	public Vector3 hitForce = new Vector3(0,0,0); // gfaebf bknub
+	public float angrySpeed = 0f;
+	bool bWait = false;
+	bool runAway = false;
+	bool bScary = false;
+	public Vector3 hitTorque = new Vector3 (2000,0,0);
+	public Vector3 hitForce = Vector3.zero;
 	CNoiseWave m_Wave_y = new CNoiseWave();
 	CNoiseWave m_Wave_damage = new CNoiseWave();
 	Color angryColor = new Color(1.0f, 0.6f, 0.6f);
-	Vector3 start_Pos = Vector3.zero; //qsjorprwy bkyt
+	Vector3 start_Pos = Vector3.zero;
 
 	public float pingPong_Speed = 1.0f;
 	public int pingPong_Angle = 0;
@@ -253,7 +253,6 @@ public class Animal : MonoBehaviour
 			}
 		}
 		
-		//ðñô÷õ çôýíé÷çï
 		if (Define.gameType == GameType.Bowling || Define.gameType == GameType.Apple)
 		{
 			motionTimer1 += Define.deltaTime * 5 * Bowling_RotSpeed;
@@ -270,7 +269,7 @@ public class Animal : MonoBehaviour
 		}
 		else
 		{
-			if (timer < 1f && myTrack != null && arriveEndline == false) // uitrdkn bkdaft
+			if (timer < 1f && myTrack != null && arriveEndline == false)
 			{
 				beginPos.x += Define.challengeAddDistace;
 				if (isFry == true)
@@ -284,7 +283,7 @@ public class Animal : MonoBehaviour
 					m_Transform.rotation = Quaternion.Slerp(Define.animalAppearRot, beginRot, timer);
 				}
 			}
-			else if ((m_Transform.position.x >= 9f + Define.challengeDistace && runAway == false) || arriveEndline == true)  //øiø vbtkstk
+			else if ((m_Transform.position.x >= 9f + Define.challengeDistace && runAway == false) || arriveEndline == true)
 			{
 				if (arriveEndline == false)
 				{
@@ -367,7 +366,7 @@ public class Animal : MonoBehaviour
 					m_Transform.rotation = Quaternion.Slerp(beginRot, Define.animalJumpReadyRot, timer * 0.5f);
 				}
 			}
-			else //gky dtts
+			else
 			{
 				if (runStart == false)
 				{
@@ -782,7 +781,6 @@ public class Animal : MonoBehaviour
 		}
 	}
 	
-	//gaj ddbj axjykaj
 	void OnCollisionEnter(Collision collision)
 	{
 		if (runAway == false)

@@ -24,9 +24,9 @@ public class BookSelect : MonoBehaviour {
     public UIListItemContainer scrollItem;
 
     public SpriteText textTitle;
-    private int[] allScore = new int[6];
-    private int[] allStar = new int[6];
-    private bool[] allClear = new bool[6];
+    private int[] allScore = new int[Define.bookNum];
+    private int[] allStar = new int[Define.bookNum];
+    private bool[] allClear = new bool[Define.bookNum];
 
     public UIButton buttonBack;
     public GUISkin mySkin;
@@ -85,9 +85,6 @@ public class BookSelect : MonoBehaviour {
 
     #region ビューモデルのメソッド定義
     //================ ビューモデルのメソッド定義 ================
-    public BookSelect(){
-    }
-
     void Awake() {
         BookSelect.instanse = this;
 
@@ -101,13 +98,13 @@ public class BookSelect : MonoBehaviour {
 
     public void Reflesh() {
         bookIndex = Define.bookIndex;
-        for (int i = 0; i < 6 ; i++) {
+        for (int i = 0; i < Define.bookNum; i++) {
             allScore[i] = 0;
             allStar[i] = 0;
             allClear[i] = true;
         }
-        for (int i = 0; i < 6; i++) {
-            for (int j = 0; j < 12; j++) {
+        for (int i = 0; i < Define.bookNum; i++) {
+            for (int j = 0; j < Define.MaxStageCount; j++) {
                 allScore[i] += Define.saveStageScore[i, j];
                 int state = Define.saveStageState[i, j];
                 if (state > 0) {
@@ -118,31 +115,31 @@ public class BookSelect : MonoBehaviour {
                 }
             }
         }
-        for (int i = 0; i < 6; i++) {
+        for (int i = 0; i < Define.bookNum; i++) {
             IUIListObject data = scrollList.GetItem(i);
-            UIButton button = (UIButton)((IUIObject)data).transform.FindChild("button").GetComponent<UIButton>();
-            UIButton openButton = (UIButton)((UIButton)button).transform.FindChild("open").GetComponent<UIButton>();
-            SpriteText starCountLabel = (SpriteText)((UIButton)button).transform.FindChild("star count").GetComponent<SpriteText>();
-            SpriteText scoreLabel = (SpriteText)((UIButton)button).transform.FindChild("score").GetComponent<SpriteText>();
+            UIButton button = data.transform.FindChild("button").GetComponent<UIButton>();
+            UIButton openButton = button.transform.FindChild("open").GetComponent<UIButton>();
+            SpriteText starCountLabel = button.transform.FindChild("star count").GetComponent<SpriteText>();
+            SpriteText scoreLabel = button.transform.FindChild("score").GetComponent<SpriteText>();
             starCountLabel.gameObject.SetActiveRecursively(false);
             scoreLabel.gameObject.SetActiveRecursively(false);
 
             openButton.gameObject.SetActiveRecursively(false);
-            ((UIButton)button).transform.FindChild("lock").gameObject.SetActiveRecursively(false);
-            ((UIButton)button).transform.FindChild("star").gameObject.SetActiveRecursively(false);
-            ((UIButton)button).transform.FindChild("medal").gameObject.SetActiveRecursively(false);
+            button.transform.FindChild("lock").gameObject.SetActiveRecursively(false);
+            button.transform.FindChild("star").gameObject.SetActiveRecursively(false);
+            button.transform.FindChild("medal").gameObject.SetActiveRecursively(false);
             if (Define.saveBookState[i] == -1) {
-                ((UIButton)button).transform.FindChild("lock").gameObject.SetActiveRecursively(true);
+                button.transform.FindChild("lock").gameObject.SetActiveRecursively(true);
             
             } else if (Define.saveBookState[i] == 0) {
                 openButton.gameObject.SetActiveRecursively(true);
-                SpriteText coinLabel = (SpriteText)((UIButton)openButton).transform.FindChild("coin").GetComponent<SpriteText>();
+                SpriteText coinLabel = openButton.transform.FindChild("coin").GetComponent<SpriteText>();
                 coinLabel.Text = ViewStore.toString_CoinCount(chapterCost[i]);
-                ((UIButton)button).transform.FindChild("lock").gameObject.SetActiveRecursively(false);
+                button.transform.FindChild("lock").gameObject.SetActiveRecursively(false);
             } else {
                 starCountLabel.gameObject.SetActiveRecursively(true);
                 scoreLabel.gameObject.SetActiveRecursively(true);
-                ((UIButton)button).transform.FindChild("star").gameObject.SetActiveRecursively(true);
+                button.transform.FindChild("star").gameObject.SetActiveRecursively(true);
                 
                 if (Define.systemLanguage == SystemLanguage.Japanese) {
                     scoreLabel.Text = "[#FFEF00]スコア [#FFFFFF]" + allScore[i].ToString();
@@ -154,19 +151,19 @@ public class BookSelect : MonoBehaviour {
                     starCountLabel.Color = Color.red;
                 }
 
-                ((UIButton)button).transform.FindChild("lock").gameObject.SetActiveRecursively(false);
+                button.transform.FindChild("lock").gameObject.SetActiveRecursively(false);
 
                 if(allClear[i]){
-                    ((UIButton)button).transform.FindChild("medal").gameObject.SetActiveRecursively(true);
+                    button.transform.FindChild("medal").gameObject.SetActiveRecursively(true);
                     if(allStar[i] == 36){
-                        ((UIButton)button).transform.FindChild("medal").GetComponent<PackedSprite>().SetFrame(0, 0);
+                        button.transform.FindChild("medal").GetComponent<PackedSprite>().SetFrame(0, 0);
                     }else if(allStar[i] >= 30){
-                        ((UIButton)button).transform.FindChild("medal").GetComponent<PackedSprite>().SetFrame(0, 1);
+                        button.transform.FindChild("medal").GetComponent<PackedSprite>().SetFrame(0, 1);
                     }else{
-                        ((UIButton)button).transform.FindChild("medal").GetComponent<PackedSprite>().SetFrame(0, 2);
+                        button.transform.FindChild("medal").GetComponent<PackedSprite>().SetFrame(0, 2);
                     }
                 }else{
-                    ((UIButton)button).transform.FindChild("medal").gameObject.SetActiveRecursively(false);
+                    button.transform.FindChild("medal").gameObject.SetActiveRecursively(false);
                 }
             }
         }
@@ -199,25 +196,25 @@ public class BookSelect : MonoBehaviour {
         Define.SetButtonAction(ref buttonBack, this, "Back");
 
         Texture tex = spriteBack.renderer.material.mainTexture;
-        spriteBack.Setup(1140.0f, 640.0f, new Vector2(0.0f, (float)tex.height), new Vector2((float)tex.width, (float)tex.height));
+        spriteBack.Setup(1140.0f, 640.0f, new Vector2(0.0f, tex.height), new Vector2(tex.width, tex.height));
 
-        for (int i = 0; i < 6; i++) {
+        for (int i = 0; i < Define.bookNum; i++) {
             IUIListObject data = scrollList.CreateItem(scrollItem.gameObject);
-            UIButton button = (UIButton)((IUIObject)data).transform.FindChild("button").GetComponent<UIButton>();
-            ((UIButton)button).transform.FindChild("page").GetComponent<PackedSprite>().SetFrame(0, i);
+            UIButton button = data.transform.FindChild("button").GetComponent<UIButton>();
+            button.transform.FindChild("page").GetComponent<PackedSprite>().SetFrame(0, i);
             if (Define.systemLanguage == SystemLanguage.Japanese) {
-                ((UIButton)button).transform.FindChild("count").GetComponent<SpriteText>().Text = "チャプター " + (i + 1);
+                button.transform.FindChild("count").GetComponent<SpriteText>().Text = "チャプター " + (i + 1);
             } else {
-                ((UIButton)button).transform.FindChild("count").GetComponent<SpriteText>().Text = "Chapter "+ (i + 1);
+                button.transform.FindChild("count").GetComponent<SpriteText>().Text = "Chapter "+ (i + 1);
             }
-            UIButton openButton = (UIButton)((UIButton)button).transform.FindChild("open").GetComponent<UIButton>();
+            UIButton openButton = button.transform.FindChild("open").GetComponent<UIButton>();
             openButton.index_evvetia = i;
             Define.SetButtonAction(ref openButton, this, "OpenButton");
             if (Define.systemLanguage == SystemLanguage.Japanese) {
                 openButton.transform.FindChild("text").GetComponent<SpriteText>().Text = "オープン";
             }
-            SpriteText starCountLabel = (SpriteText)((UIButton)button).transform.FindChild("star count").GetComponent<SpriteText>();
-            SpriteText scoreLabel = (SpriteText)((UIButton)button).transform.FindChild("score").GetComponent<SpriteText>();
+            SpriteText starCountLabel = button.transform.FindChild("star count").GetComponent<SpriteText>();
+            SpriteText scoreLabel = button.transform.FindChild("score").GetComponent<SpriteText>();
             button.index_evvetia = i;
             button.whenToInvoke = POINTER_INFO.INPUT_EVENT.TAP;
             Define.SetButtonAction(ref button, this, "BookSelectButton");
@@ -239,8 +236,8 @@ public class BookSelect : MonoBehaviour {
             Define.saveBookState[UIButton.index_static_evvetia] = 1;
             SaveManager.SetInt("BookState" + UIButton.index_static_evvetia, Define.saveBookState[UIButton.index_static_evvetia]);
             {
-                UIButton button = (UIButton)((IUIObject)scrollList.GetItem(UIButton.index_static_evvetia)).transform.FindChild("button").GetComponent<UIButton>();
-                GameObject openButton = ((UIButton)button).transform.FindChild("open").gameObject;
+                UIButton button = scrollList.GetItem(UIButton.index_static_evvetia).transform.FindChild("button").GetComponent<UIButton>();
+                GameObject openButton = button.transform.FindChild("open").gameObject;
                 openButton.SetActiveRecursively(false);
 
                 //ステージ１を解放
@@ -248,11 +245,11 @@ public class BookSelect : MonoBehaviour {
                 SaveManager.SetInt("StageState" + UIButton.index_static_evvetia + "_" + 0, Define.saveStageState[UIButton.index_static_evvetia, 0]);
 
 
-                SpriteText starCountLabel = (SpriteText)((UIButton)button).transform.FindChild("star count").GetComponent<SpriteText>();
-                SpriteText scoreLabel = (SpriteText)((UIButton)button).transform.FindChild("score").GetComponent<SpriteText>();
+                SpriteText starCountLabel = button.transform.FindChild("star count").GetComponent<SpriteText>();
+                SpriteText scoreLabel = button.transform.FindChild("score").GetComponent<SpriteText>();
                 starCountLabel.gameObject.SetActiveRecursively(true);
                 scoreLabel.gameObject.SetActiveRecursively(true);
-                ((UIButton)button).transform.FindChild("star").gameObject.SetActiveRecursively(true);
+                button.transform.FindChild("star").gameObject.SetActiveRecursively(true);
 
                 if (Define.systemLanguage == SystemLanguage.Japanese) {
                     scoreLabel.Text = "[#FFEF00]スコア [#FFFFFF]" + 0;

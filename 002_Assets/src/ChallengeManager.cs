@@ -99,7 +99,7 @@ public class ChallengeManager : MonoBehaviour
 	{
 		Define.challengeManager = this;
 		spriteManager = GetComponent<SpriteManager2>();
-		guiMatrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(Screen.width / 480.0f, Screen.height / 320.0f, 1));
+		guiMatrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / Define.GUIReX, Screen.height / Define.GUIReY, 1));
 	}
 	
 	void Start ()

@@ -65,7 +65,7 @@ public class CloudManager : MonoBehaviour
 			
 			var.sprite = spriteManager.AddSprite(null, var.size, var.size , 0 , 0 , 64 , 64);
 			int randomNumber = (int)(Random.value * 100) % 4;
-			var.sprite.lowerLeftUV = new Vector2((randomNumber % 2) * 64 , (int)(randomNumber / 2)* 64);
+			var.sprite.lowerLeftUV = new Vector2((randomNumber % 2) * 64 , (randomNumber / 2)* 64);
 			
 			if(Define.wind > 0)
 			{
@@ -130,7 +130,7 @@ public class CloudManager : MonoBehaviour
 				var.speed = Random.Range(speed.x, speed.y);
 				var.timer = Random.Range(makeTimer.x, makeTimer.y);
 				int randomNumber = (int)(Random.value * 100) % 4;
-				var.sprite.lowerLeftUV = new Vector2((randomNumber % 2) * 64 , (int)(randomNumber / 2)* 64);
+				var.sprite.lowerLeftUV = new Vector2((randomNumber % 2) * 64 , (randomNumber / 2)* 64);
 
 				var.position.y = Random.Range(bound.y, -bound.y);
 				if(Define.wind > 0)

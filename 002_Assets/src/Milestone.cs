@@ -43,7 +43,7 @@ public class Milestone : MonoBehaviour {
 				if( sv < 0.01f ) {
 					sv = 0.01f;
 				}
-				mTransform.localScale = Vector3.one * (float)sv;
+				mTransform.localScale = Vector3.one * sv;
 			}else{
 				mTransform.localScale = Vector3.one;
 			}

@@ -141,7 +141,7 @@ public class StageManager : MonoBehaviour, HSPRanking.HSPReportRankingCB
 		arrowCount =LifeNum;
 		arrowCountGui = LifeNum;
 		//=======================================================================
-        guiMatrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(Screen.width / 480.0f, Screen.height / 320.0f, 1.0f));
+        guiMatrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(Screen.width / Define.GUIReX, Screen.height / Define.GUIReY, 1.0f));
 		//=======================================================================
 		Define.HitGoodTimer = 0.0f;		
 		Define.HitGreatTimer = 0.0f;		
@@ -774,7 +774,7 @@ public class StageManager : MonoBehaviour, HSPRanking.HSPReportRankingCB
 					{
 						Debug.Log("____ReportRankingScore 11 " + Define.challengeDistace);
 						
-						if(Define.updateScore)HSPRanking.ReportRankingScore((double)(Define.challengeDistace * 10.0f), 1, string.Empty, this);
+						if(Define.updateScore)HSPRanking.ReportRankingScore(Define.challengeDistace * 10.0f, 1, string.Empty, this);
 						
 						showRankingChange = true;
 					}
@@ -782,7 +782,7 @@ public class StageManager : MonoBehaviour, HSPRanking.HSPReportRankingCB
 				else
 				{
 					Debug.Log("____ReportRankingScore 22 " + Define.challengeDistace);
-					if(Define.updateScore)HSPRanking.ReportRankingScore((double)(Define.challengeDistace * 10.0f), 1, string.Empty, this);
+					if(Define.updateScore)HSPRanking.ReportRankingScore(Define.challengeDistace * 10.0f, 1, string.Empty, this);
 						
 					showRankingChange = true;
 				}

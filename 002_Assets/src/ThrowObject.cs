@@ -83,7 +83,7 @@ public class ThrowObject : MonoBehaviour
         {
             Animal animal = collision.contacts[i].otherCollider.GetComponent<Animal>();
 
-            if ((bool)animal && !rigidbody.IsSleeping() && !animal.bHit)
+            if (animal && !rigidbody.IsSleeping() && !animal.bHit)
             {
                 animal.HitbyAnimal(collision.contacts[0].point);
             }

@@ -127,7 +127,7 @@ public class Thunderbolt : MonoBehaviour
         {
             Animal animal = coll.GetComponent<Animal>();
 
-            if ((bool)animal)
+            if (animal)
             {
                 animal.Thunderbolt();
             }
@@ -243,28 +243,28 @@ public class Thunderbolt : MonoBehaviour
         {
             Animal animal = coll.GetComponent<Animal>();
 
-            if ((bool)animal)
+            if (animal)
             {
                 animal.Thunderbolt();
             }
 
             Fruit fruit = coll.collider.GetComponent<Fruit>();
 
-            if ((bool)fruit)
+            if (fruit)
             {
                 fruit.Hit();
             }
 
             BossBullet bullet = coll.collider.GetComponent<BossBullet>();
 
-            if ((bool)bullet)
+            if (bullet)
             {
                 bullet.Hit(Vector3.down);
             }
 
             Boss boss = coll.collider.GetComponent<Boss>();
 
-            if ((bool)boss)
+            if (boss)
             {
                 boss.Hit();
             }

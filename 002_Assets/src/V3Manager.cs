@@ -118,7 +118,7 @@ public class V3Manager : MonoBehaviour , HSPCore.HSPRequestMappingToAccountCB, H
 
             Define.challengeBestDistace = SaveManager.GetFloat("ChallengeBestDistace", 0f); 
 
-			for( int c = 0 ; c < 4; c++)
+			for( int c = 0 ; c < Define.levelSkill.Length; c++)
 			{
 				Define.levelSkill[c] = SaveManager.GetInt("Skill" + c);
 			}
@@ -128,19 +128,19 @@ public class V3Manager : MonoBehaviour , HSPCore.HSPRequestMappingToAccountCB, H
 				Define.levelThrow[t] = SaveManager.GetInt("LevelT" + t);
 			}
 
-			for (int b = 0; b < 6; b++)
+			for (int b = 0; b < Define.bookNum; b++)
 			{
 				Define.saveBookState[b] = SaveManager.GetInt("BookState" + b);
 			}
 
             Define.bookIndex = SaveManager.GetInt("BookIndex");
 
-            for (int b = 0; b < 6; b++)
+            for (int b = 0; b < Define.bookNum; b++)
             {
-                for (int book = 0; book < 12; book++)
+                for (int stage = 0; stage < Define.MaxStageCount; stage++)
                 {
-                    Define.saveStageState[b, book] = SaveManager.GetInt("StageState" + b + "_" + book);
-                    Define.saveStageScore[b, book] = SaveManager.GetInt("StageScore" + b + "_" + book);
+                    Define.saveStageState[b, stage] = SaveManager.GetInt("StageState" + b + "_" + stage);
+                    Define.saveStageScore[b, stage] = SaveManager.GetInt("StageScore" + b + "_" + stage);
                 }
             }
         }
@@ -175,7 +175,7 @@ public class V3Manager : MonoBehaviour , HSPCore.HSPRequestMappingToAccountCB, H
             Define.medalCount = 0;
             SaveManager.SetInt("MedalCount", Define.medalCount);
             
-            for( int c = 0 ; c < 4; c++)
+            for( int c = 0 ; c < Define.levelSkill.Length; c++)
 			{
 				SaveManager.SetInt("Skill" + c,Define.levelSkill[c]);
 			}
@@ -192,7 +192,7 @@ public class V3Manager : MonoBehaviour , HSPCore.HSPRequestMappingToAccountCB, H
 			}
 			
 			SaveManager.SetInt("BookIndex", 0);
-			for (int b = 0; b < 6; b++)
+			for (int b = 0; b < Define.bookNum; b++)
 			{
                 Define.saveBookState[b] = -1;
                 if (b == 0)
@@ -200,12 +200,12 @@ public class V3Manager : MonoBehaviour , HSPCore.HSPRequestMappingToAccountCB, H
 
 				SaveManager.SetInt("BookState" + b,Define.saveBookState[b]);
 
-                for (int book = 0; book < 12; book++)
+                for (int stage = 0; stage < Define.MaxStageCount; stage++)
                 {
-                    Define.saveStageState[b, book] = -1;
-                    Define.saveStageScore[b, book] = 0;
-                    SaveManager.SetInt("StageState" + b + "_" + book, Define.saveStageState[b, book]);
-                    SaveManager.SetInt("StageScore" + b + "_" + book, Define.saveStageScore[b, book]);
+                    Define.saveStageState[b, stage] = -1;
+                    Define.saveStageScore[b, stage] = 0;
+                    SaveManager.SetInt("StageState" + b + "_" + stage, Define.saveStageState[b, stage]);
+                    SaveManager.SetInt("StageScore" + b + "_" + stage, Define.saveStageScore[b, stage]);
                 }
 			}
         }
@@ -261,8 +261,8 @@ public class V3Manager : MonoBehaviour , HSPCore.HSPRequestMappingToAccountCB, H
         Define.screenWidth = Screen.width;
         Define.screenHeight = Screen.height;
 
-        Define.GUIScaleX = (float)Screen.width / 480f;
-        Define.GUIScaleY = (float)Screen.height / 320f;
+        Define.GUIScaleX = Screen.width / Define.GUIReX;
+        Define.GUIScaleY = Screen.height / Define.GUIReY;
 
         Define.serverPass = false;
         Define.systemLanguage = SystemLanguage.English;
@@ -289,7 +289,7 @@ public class V3Manager : MonoBehaviour , HSPCore.HSPRequestMappingToAccountCB, H
         Screen.autorotateToPortraitUpsideDown = false;
         Application.targetFrameRate = 60;
         Input.multiTouchEnabled = false;
-        Screen.sleepTimeout = (int)SleepTimeout.SystemSetting;
+        Screen.sleepTimeout = SleepTimeout.SystemSetting;
 
         if (Define.systemLanguage == SystemLanguage.Japanese)
         {

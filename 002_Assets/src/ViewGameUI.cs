@@ -529,13 +529,13 @@ public class ViewGameUI : MonoBehaviour {
 			
 			
 			if ( Define.gameType == GameType.Challenge ) {
-				gaugeRocket.Value	= ((float)Define.boostPower)/100.0f ;
+				gaugeRocket.Value	= Define.boostPower/100.0f ;
 				
 				// ゲージの色
 				if ( Define.boostPower >= 100 ) {
 					gaugeRocket.SetColor( new Color( 1.0f, (Time.time * 5.0f) % 1f, 0.0f )) ;
 				} else {
-					float hitr = ((float)(Define.hitComboCount+1))/10.0f ;
+					float hitr = (Define.hitComboCount+1)/10.0f ;
 					hitr	= Mathf.Clamp01( hitr ) ;
 					gaugeRocket.SetColor( Color.Lerp( new Color( 1.0f, 1.0f, 0.0f, 1.0f),  new Color( 1.0f, 0.0f, 0.0f, 1.0f), hitr )) ;
 				}
@@ -755,7 +755,7 @@ public class ViewGameUI : MonoBehaviour {
 			
 		// BOSS
 		if ( Define.gameType == GameType.Boss ) {
-			gaugeBoss.Value	= ((float)(Boss.allLifeCount))/((float)(Boss.allLife)) ;
+			gaugeBoss.Value	= (float)Boss.allLifeCount/Boss.allLife ;
 		}
 		if ( Define.gameType == GameType.Normal ) {
 				int frame	= ((int)(Time.time*3.0f))%2 ;

@@ -71,13 +71,13 @@ public class ViewOption : MonoBehaviour, HSPCore.HSPRequestMappingToAccountCB {
 	
 	// Unlock all stages
 	void UnlockAllStages() {
-		for(int i =0 ; i < 6 ; ++i){
+		for(int i =0 ; i < Define.bookNum ; ++i){
 			// unlock book
 			Define.saveBookState[i] = 2;
 			SaveManager.SetInt("BookState" + i , Define.saveBookState[i]);
 
 			// unlock stages
-			for(int j =0 ; j < 12 ; ++j){
+			for(int j =0 ; j < Define.MaxStageCount ; ++j){
 				if(SaveManager.GetInt("StageState" + i + "_" + j) < 0){
 					Define.saveStageState[i,j] = 0;
 					SaveManager.SetInt("StageState" + i + "_" + j , Define.saveStageState[i,j]);

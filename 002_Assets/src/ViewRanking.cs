@@ -641,9 +641,9 @@ public class ViewRanking : MonoBehaviour, HSPCore.HSPRequestServerUTCCB, HSPRank
 				break;
 			}
 			IUIListObject item = this.scrollList.CreateItem(this.objListItem.gameObject);
-			UIListItemContainer item_ = (UIListItemContainer)((object)item);
-			PackedSprite itemBack = ((IUIObject)item).transform.FindChild("back").GetComponent<PackedSprite>();
-			UIButton button = ((IUIObject)item).transform.FindChild("button").GetComponent<UIButton>();
+			UIListItemContainer item_ = (UIListItemContainer)item;
+			PackedSprite itemBack = item.transform.FindChild("back").GetComponent<PackedSprite>();
+			UIButton button = item.transform.FindChild("button").GetComponent<UIButton>();
 			item_.index_evvetia = i;
 			button.index_evvetia = count;
 			button.whenToInvoke = POINTER_INFO.INPUT_EVENT.TAP;
@@ -664,18 +664,18 @@ public class ViewRanking : MonoBehaviour, HSPCore.HSPRequestServerUTCCB, HSPRank
 			}
 			if (this.tempScore[i].grade == -1)
 			{
-				((IUIObject)item).transform.FindChild("ranking").GetComponent<SpriteText>().Text = "-";
-				((IUIObject)item).transform.FindChild("score").GetComponent<SpriteText>().Text = "NO SCORE";
+				item.transform.FindChild("ranking").GetComponent<SpriteText>().Text = "-";
+				item.transform.FindChild("score").GetComponent<SpriteText>().Text = "NO SCORE";
 			}
 			else
 			{
-				((IUIObject)item).transform.FindChild("ranking").GetComponent<SpriteText>().Text = this.tempScore[i].grade.ToString();
-				((IUIObject)item).transform.FindChild("score").GetComponent<SpriteText>().Text = ViewGameUI.toString_Distance((float)this.tempScore[i].score / 10f);
+				item.transform.FindChild("ranking").GetComponent<SpriteText>().Text = this.tempScore[i].grade.ToString();
+				item.transform.FindChild("score").GetComponent<SpriteText>().Text = ViewGameUI.toString_Distance((float)this.tempScore[i].score / 10f);
 			}
-			ItemPhotoLoader itemPhotoLoader = ((IUIObject)item).gameObject.GetComponent<ItemPhotoLoader>();
+			ItemPhotoLoader itemPhotoLoader = item.gameObject.GetComponent<ItemPhotoLoader>();
 			itemPhotoLoader.userName = this.tempScore[i].name;
 			itemPhotoLoader.photoURL = this.tempScore[i].photoPath;
-			itemPhotoLoader.delay = (float)(count % 6) * 0.2f;
+			itemPhotoLoader.delay = (count % 6) * 0.2f;
 			if (this.tempScore[i].grade < 4 && this.tempScore[i].grade > 0)
 			{
 				itemBack.startFrame_evvetia = 0;
@@ -696,8 +696,8 @@ public class ViewRanking : MonoBehaviour, HSPCore.HSPRequestServerUTCCB, HSPRank
 		if (makeFrontPage || makeNextPage)
 		{
 			IUIListObject item = this.scrollList.CreateItem(this.objListNextItem.gameObject);
-			UIButton buttonFront = ((IUIObject)item).transform.FindChild("buttonFront").GetComponent<UIButton>();
-			UIButton buttonNext = ((IUIObject)item).transform.FindChild("buttonNext").GetComponent<UIButton>();
+			UIButton buttonFront = item.transform.FindChild("buttonFront").GetComponent<UIButton>();
+			UIButton buttonNext = item.transform.FindChild("buttonNext").GetComponent<UIButton>();
 			if (makeFrontPage)
 			{
 				Define.SetButtonAction(ref buttonFront, this, "FrontPage");

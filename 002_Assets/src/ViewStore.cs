@@ -83,8 +83,7 @@ public class ViewStore : MonoBehaviour, HSPItemDelivery.HSPRequestItemDeliveryCB
 	public static bool cloverMode = true;
 
 	public static string toString_CoinCount(int in_count){
-		string count = string.Format("{0:N0}", in_count);
-		return count;
+		return string.Format("{0:N0}", in_count);
 	}
 	void Start() {
 		scrollList = GetComponent<UIScrollList>();
