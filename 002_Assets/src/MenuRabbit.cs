@@ -26,8 +26,8 @@ public class MenuRabbit : MonoBehaviour {
 		outLen = Random.Range(1.0f, 4.0f);
 		while( true ) {
 			pos += Define.deltaTime * speed;
-			if( pos > 1.5707964f ) {
-				pos = 1.5707964f;
+			if( pos > Define.PI90 ) {
+				pos = Define.PI90;
 				m_Transform.position = position + m_Transform.right * Mathf.Sin(pos) * outLen;
 				break;
 			}
@@ -40,7 +40,7 @@ public class MenuRabbit : MonoBehaviour {
 	private IEnumerator State_In() {
 		yield return new WaitForSeconds(Random.Range(0.5f, 1.5f) );
 		float speed = 7.0f;
-		float pos = 1.5707964f;
+		float pos = Define.PI90;
 		while( true ) {
 			pos -= Define.deltaTime * speed;
 			if( pos <= 0.0f ) {

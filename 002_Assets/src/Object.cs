@@ -33,9 +33,9 @@ public class Object : MonoBehaviour {
 			timer += Define.deltaTime * 0.1f;
 			timer += Mathf.Abs(Define.wind*0.04f) * Define.deltaTime;
 
-			wind = Mathf.Cos(timer * 3.1415927f) * Mathf.Cos(timer * 3.0f * 3.1415927f) 
-				* Mathf.Cos(timer * 5.0f * 3.1415927f) * Mathf.Cos(timer * 7.0f * 3.1415927f) 
-					+ Mathf.Cos(timer*25.0f*3.1415927f)*0.02f;
+			wind = Mathf.Cos(timer * Mathf.PI) * Mathf.Cos(timer * 3.0f * Mathf.PI) 
+				* Mathf.Cos(timer * 5.0f * Mathf.PI) * Mathf.Cos(timer * 7.0f * Mathf.PI) 
+					+ Mathf.Cos(timer*25.0f*Mathf.PI)*0.02f;
 			wind = wind * 15.0f * windEffect + m_Wave_x.GetValue()*15;
 		}else{
 			wind = m_Wave_x.GetValue()*15;

@@ -636,17 +636,17 @@ public class V3Manager : MonoBehaviour , HSPCore.HSPRequestMappingToAccountCB, H
 		{
 			if( Define.serverPass == true )
 			{
-                cloverServerTimer += (long)(Define.deltaTimeNoScale * 10000000f);
+                cloverServerTimer += (long)(Define.deltaTimeNoScale * TimeSpan.TicksPerSecond);
 
 				if( Define.cloverCount < 5)
 				{
 					if(cloverReloadTime == 0)
 					{
-                        cloverReloadTime = ((Define.server_date.Ticks + cloverServerTimer) / 10000000) + cloverReloadDelta;
+                        cloverReloadTime = ((Define.server_date.Ticks + cloverServerTimer) / TimeSpan.TicksPerSecond) + cloverReloadDelta;
 						SaveManager.SetLong("CloverTimer", cloverReloadTime);
 					}
 
-                    long tempLeft = cloverReloadTime - (Define.server_date.Ticks + cloverServerTimer) / 10000000;
+                    long tempLeft = cloverReloadTime - (Define.server_date.Ticks + cloverServerTimer) / TimeSpan.TicksPerSecond;
                     if( tempLeft <= 0 )
 					{
                         int tempCount = 1 + (int)(-tempLeft / cloverReloadDelta);

@@ -28,9 +28,9 @@ public class ViewRanking : MonoBehaviour, HSPCore.HSPRequestServerUTCCB, HSPRank
 
 	private const int maxMessageCount = 5;
 
-	private long[] message_time = new long[5];
+	private long[] message_time = new long[maxMessageCount];
 
-	private string[] message_id = new string[5];
+	private string[] message_id = new string[maxMessageCount];
 
 	[NonSerialized]
 	public int canSendCount;
@@ -82,8 +82,8 @@ public class ViewRanking : MonoBehaviour, HSPCore.HSPRequestServerUTCCB, HSPRank
 	{
 		ViewRanking.instanse = this;
 		UnityEngine.Object.DontDestroyOnLoad(this);
-		this.sMyScore.score = 3.4028234663852886E+38;
-		this.renderQueue = base.transform.FindChild("windowBack").GetComponent<PackedSprite>().manager.renderQueue_evvetia;
+		this.sMyScore.score = float.MaxValue;
+		this.renderQueue = transform.FindChild("windowBack").GetComponent<PackedSprite>().manager.renderQueue_evvetia;
 		this.objListItem.transform.FindChild("name").renderer.material.renderQueue = this.renderQueue + 1;
 		this.objListItem.transform.FindChild("ranking").renderer.material.renderQueue = this.renderQueue + 1;
 		this.objListItem.transform.FindChild("score").renderer.material.renderQueue = this.renderQueue + 1;
@@ -140,12 +140,12 @@ public class ViewRanking : MonoBehaviour, HSPCore.HSPRequestServerUTCCB, HSPRank
 			V3Manager.instanse.cloverReloadTime = SaveManager.GetLong("CloverTimer", 0L);
 			if (V3Manager.instanse.cloverReloadTime == 0L)
 			{
-				V3Manager.instanse.cloverReloadTime = Define.server_date.Ticks / 10000000L + V3Manager.instanse.cloverReloadDelta;
+				V3Manager.instanse.cloverReloadTime = Define.server_date.Ticks / TimeSpan.TicksPerSecond + V3Manager.instanse.cloverReloadDelta;
 				SaveManager.SetLong("CloverTimer", V3Manager.instanse.cloverReloadTime);
 			}
 			else
 			{
-				long remainSeconds = V3Manager.instanse.cloverReloadTime - Define.server_date.Ticks / 10000000L;
+				long remainSeconds = V3Manager.instanse.cloverReloadTime - Define.server_date.Ticks / TimeSpan.TicksPerSecond;
 				if (remainSeconds < 0L)
 				{
 					int refillCount = 1 + (int)(-remainSeconds / V3Manager.instanse.cloverReloadDelta);
@@ -228,7 +228,7 @@ public class ViewRanking : MonoBehaviour, HSPCore.HSPRequestServerUTCCB, HSPRank
 		UIManager.instance.LockInput();
 		this.loadedRanking = false;
 		this.canSendCount = 0;
-		for (int i = 0; i < 5; i++)
+		for (int i = 0; i < maxMessageCount; i++)
 		{
 			this.message_time[i] = SaveManager.GetLong(challenge_save + "_mt" + i, 0L);
 			this.message_id[i] = PlayerPrefs.GetString(challenge_save + "_mi" + i, string.Empty);
@@ -244,22 +244,22 @@ public class ViewRanking : MonoBehaviour, HSPCore.HSPRequestServerUTCCB, HSPRank
 		this.page = 0;
 		if (this.scrollList == null)
 		{
-			base.gameObject.SetActiveRecursively(true);
+			gameObject.SetActiveRecursively(true);
 			ViewRecommend.instanse.QueryLineFriends();
 			this.LoadRanking();
-			base.StartCoroutine(this.LoadFriends(0));
+			StartCoroutine(this.LoadFriends(0));
 		}
 	}
 
 	public void Hide()
 	{
-		base.StopAllCoroutines();
+		StopAllCoroutines();
 		if (this.scrollList != null)
 		{
 			UnityEngine.Object.DestroyImmediate(this.scrollList.gameObject);
 			this.scrollList = null;
 		}
-		base.gameObject.SetActiveRecursively(false);
+		gameObject.SetActiveRecursively(false);
 		Resources.UnloadUnusedAssets();
 	}
 
@@ -355,23 +355,23 @@ public class ViewRanking : MonoBehaviour, HSPCore.HSPRequestServerUTCCB, HSPRank
 				this.sMyScore.name = V3Manager.sMyProfile.name;
 			}
 			this.queriedScores += scores.Count;
-			foreach (HSPScore current2 in scores)
+			foreach (HSPScore current in scores)
 			{
 				EvvetiaScore friendScore = new EvvetiaScore();
-				friendScore.grade = current2.GetGrade();
-				friendScore.score = current2.GetScore();
-				friendScore.memberNo = current2.GetMemberNo();
-				int friendIndex2 = -1;
-				friendScore.name = ViewRecommend.instanse.GetFriendName(friendScore.memberNo, ref friendIndex2);
-				if (friendIndex2 == -1 && friendScore.name.Length > 0)
+				friendScore.grade = current.GetGrade();
+				friendScore.score = current.GetScore();
+				friendScore.memberNo = current.GetMemberNo();
+				int friendIndex = -1;
+				friendScore.name = ViewRecommend.instanse.GetFriendName(friendScore.memberNo, ref friendIndex);
+				if (friendIndex == -1 && friendScore.name.Length > 0)
 				{
 					friendScore.photoPath = V3Manager.sMyProfile.photoPath;
 					this.sScores.Add(friendScore);
 				}
-				else if (friendIndex2 != -1 && friendScore.name.Length > 0)
+				else if (friendIndex != -1 && friendScore.name.Length > 0)
 				{
-					friendScore.photoPath = ViewRecommend.instanse.sLineFriends[friendIndex2].GetPhotoUrl(true);
-					friendScore.mid = ViewRecommend.instanse.sLineFriends[friendIndex2].GetMid();
+					friendScore.photoPath = ViewRecommend.instanse.sLineFriends[friendIndex].GetPhotoUrl(true);
+					friendScore.mid = ViewRecommend.instanse.sLineFriends[friendIndex].GetMid();
 					this.sScores.Add(friendScore);
 				}
 			}
@@ -415,8 +415,8 @@ public class ViewRanking : MonoBehaviour, HSPCore.HSPRequestServerUTCCB, HSPRank
 			UnityEngine.Object.DestroyImmediate(this.scrollList.gameObject);
 			this.scrollList = null;
 		}
-		this.scrollList = (UnityEngine.Object.Instantiate(this.objScrollList) as UIScrollList);
-		this.scrollList.transform.parent = base.transform;
+		this.scrollList = UnityEngine.Object.Instantiate(this.objScrollList) as UIScrollList;
+		this.scrollList.transform.parent = transform;
 		this.scrollList.transform.localPosition = new Vector3(0f, -46f, -3f);
 		bool makeFrontPage = false;
 		if (this.page > 0)
@@ -473,12 +473,10 @@ public class ViewRanking : MonoBehaviour, HSPCore.HSPRequestServerUTCCB, HSPRank
 		}
 		if (this.sMyScore != null && in_start == 0)
 		{
-			long week = 10000000L;
+			long week = TimeSpan.TicksPerSecond;
 			week *= 604800L;
 			long tick = Define.server_date.Ticks % week;
 			tick = Define.server_date.Ticks - tick;
-			week = 10000000L;
-			week *= 604800L;
 			tick += week;
 			DateTime reset_date = new DateTime(tick);
 			TimeSpan delta_date = reset_date - Define.server_date;
@@ -587,7 +585,7 @@ public class ViewRanking : MonoBehaviour, HSPCore.HSPRequestServerUTCCB, HSPRank
 					s.memberNo = ViewRecommend.instanse.sLineFriends[index].GetMemberNo();
 					s.photoPath = ViewRecommend.instanse.sLineFriends[index].GetPhotoUrl(true);
 					s.mid = ViewRecommend.instanse.sLineFriends[index].GetMid();
-					for (int j = 0; j < 5; j++)
+					for (int j = 0; j < maxMessageCount; j++)
 					{
 						if (this.message_id[j].Length > 0 && string.Equals(this.message_id[j], s.mid))
 						{
@@ -620,7 +618,7 @@ public class ViewRanking : MonoBehaviour, HSPCore.HSPRequestServerUTCCB, HSPRank
 						s.memberNo = friend.GetMemberNo();
 						s.mid = friend.GetMid();
 						s.sendChallengeMessage = false;
-						for (int j = 0; j < 5; j++)
+						for (int j = 0; j < maxMessageCount; j++)
 						{
 							if (this.message_id[j] == s.mid)
 							{
@@ -689,7 +687,7 @@ public class ViewRanking : MonoBehaviour, HSPCore.HSPRequestServerUTCCB, HSPRank
 			count++;
 		}
 		bool makeNextPage = false;
-		if (this.tempScore.Count > (this.page + 1) * 30)
+		if (this.tempScore.Count > (this.page + 1) * maxItems)
 		{
 			makeNextPage = true;
 		}
@@ -722,22 +720,22 @@ public class ViewRanking : MonoBehaviour, HSPCore.HSPRequestServerUTCCB, HSPRank
 	private void FrontPage()
 	{
 		this.page--;
-		base.StartCoroutine(this.LoadFriends(this.page * 30));
+		StartCoroutine(this.LoadFriends(this.page * maxItems));
 	}
 
 	private void NextPage()
 	{
 		this.page++;
-		base.StartCoroutine(this.LoadFriends(this.page * 30));
+		StartCoroutine(this.LoadFriends(this.page * maxItems));
 	}
 
 	private void ChallengeButton(IUIObject del)
 	{
-		UIButton component = del.gameObject.GetComponent<UIButton>();
-		this._button = component.index_evvetia;
-		UIListItemContainer uIListItemContainer = (UIListItemContainer)this.scrollList.GetItem(component.index_evvetia);
-		this._index = uIListItemContainer.index_evvetia;
-		if (!this.tempScore[this._index].sendChallengeMessage && component.startFrame_evvetia != 2)
+		UIButton button = del.gameObject.GetComponent<UIButton>();
+		this._button = button.index_evvetia;
+		UIListItemContainer item = (UIListItemContainer)this.scrollList.GetItem(button.index_evvetia);
+		this._index = item.index_evvetia;
+		if (!this.tempScore[this._index].sendChallengeMessage && button.startFrame_evvetia != 2)
 		{
 			this.invite_Id = this.tempScore[this._index].mid;
 			ViewSending.instanse.getCherry = true;
@@ -760,28 +758,26 @@ public class ViewRanking : MonoBehaviour, HSPCore.HSPRequestServerUTCCB, HSPRank
 	{
 		if (ptr == PopupButtonType.eYes)
 		{
-			UIListItemContainer uIListItemContainer = (UIListItemContainer)this.scrollList.GetItem(this._button);
-			UIButton component = uIListItemContainer.transform.FindChild("button").GetComponent<UIButton>();
-			component.startFrame_evvetia = 1;
-			component.SetFrame(0, 1);
+			UIListItemContainer item = (UIListItemContainer)this.scrollList.GetItem(this._button);
+			UIButton button = item.transform.FindChild("button").GetComponent<UIButton>();
+			button.startFrame_evvetia = 1;
+			button.SetFrame(0, 1);
 			this.tempScore[this._index].sendChallengeMessage = true;
 			if (this.canSendCount > 0)
 			{
 				this.canSendCount--;
 			}
-			for (int i = 0; i < 5; i++)
+			for (int i = 0; i < maxMessageCount; i++)
 			{
 				if (this.message_time[i] < Define.server_date.Ticks)
 				{
-					DateTime server_date = Define.server_date;
-					server_date = server_date.AddDays(1.0);
-					this.message_time[i] = server_date.Ticks;
+					this.message_time[i] = Define.server_date.AddDays(1.0).Ticks;
 					this.message_id[i] = this.invite_Id;
 					SaveManager.SetLong(challenge_save + "_mt" + i, this.message_time[i]);
 					PlayerPrefs.SetString(challenge_save + "_mi" + i, this.message_id[i]);
-					component.startFrame_evvetia = 2;
-					component.SetFrame(0, 2);
-					if (i == 4)
+					button.startFrame_evvetia = 2;
+					button.SetFrame(0, 2);
+					if (i == maxMessageCount - 1)
 					{
 						this.canSendCount = 0;
 						for (int j = 0; j < this.scrollList.Count; j++)

@@ -33,7 +33,7 @@ public class ViewRecommend : MonoBehaviour, HSPLine.HSPQueryLineFriendsCB {
 		instanse = this;
 		DontDestroyOnLoad(this);
 
-        renderQueue = base.transform.FindChild("windowBack").GetComponent<PackedSprite>().manager.renderQueue_evvetia;
+        renderQueue = transform.FindChild("windowBack").GetComponent<PackedSprite>().manager.renderQueue_evvetia;
 
         objListItem.transform.FindChild("button text")      .renderer.material.renderQueue  = renderQueue+1;
         objListItem.transform.FindChild("name")             .renderer.material.renderQueue  = renderQueue+1;
@@ -104,7 +104,7 @@ public class ViewRecommend : MonoBehaviour, HSPLine.HSPQueryLineFriendsCB {
     
     public void Show()
     {
-        base.gameObject.SetActiveRecursively(true);
+        gameObject.SetActiveRecursively(true);
         spriteEmpty.gameObject.SetActiveRecursively(false);
 
         page = 0;
@@ -128,7 +128,7 @@ public class ViewRecommend : MonoBehaviour, HSPLine.HSPQueryLineFriendsCB {
             DestroyImmediate(scrollList.gameObject);
             scrollList = null;
         }
-        base.gameObject.SetActiveRecursively(false);
+        gameObject.SetActiveRecursively(false);
         Resources.UnloadUnusedAssets();
     }
     [NonSerialized]
